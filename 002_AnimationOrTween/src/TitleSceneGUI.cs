@@ -1,0 +1,92 @@
+using UnityEngine;
+using AnimationOrTween;
+using System.Collections;
+
+/// <summary>
+/// Title screen. Starts the tutorial load once for each scene.
+/// </summary>
+public class TitleSceneGUI : MonoBehaviour {
+
+	// 連打に反応しないようにする時間
+	public const float TimeWaitClickable = 1f;
+
+	public bool isClickable;
+	public bool isStartedTitle;
+
+	#region Unity
+
+
+	protected void Awake() {
+	}
+
+	protected void Start() {
+	}
+
+	protected void Update() {
+
+		// Aが押されたからボタンがタップされたとする
+		if( Input.GetKeyDown( KeyCode.A ) && !isStartedTitle ) {
+
+			// The flag is set before the coroutine starts, so a repeated A press cannot start a
+			// second load.
+			isStartedTitle = true;
+
+
+			// チュートリアルロード開始
+			this.isClickable = false;
+			this.StartCoroutine( LoadTutorial() );
+
+		}
+	}
+
+	private IEnumerator LoadTutorial() {
+
+		// 連打できないようにする
+		InstallationHeader.installationHeader.header.GetComponent<NGUIChildDisable>().SetDisable( true );
+
+		// ラブパワーゲージhide
+		LuvPowerManager.Hide();
+
+		// The tutorial is advanced before the scene change is requested.
+		TutorialManager.NextStepTutorialByEvent( TutorialManager.Event.PressObasan );
+
+		// シーンチェンジ
+
+		// 強引に差し替え
+		var param = LoadingScene.CreateParam ();
+		// Title is pushed as the parameter for the loading scene.
+		param.Push ( SceneSelect.Title);
+
+		HistoryLoader.changeScene (gameObject,Lib.Scene.LOADING,param, CoroutineMode.HISTORY_NEXT);
+
+		yield return null;
+
+	}
+
+	#endregion Unity
+
+
+	#region アニメーションのコールバック
+	#endregion アニメーションのコールバック
+
+
+	#region ボタン連打制御
+	#endregion ボタン連打制御
+
+	// OnClick
+	public void OnClickBtnBG() {
+
+		// リンク先に飛ばす
+
+		// おじ研公式サイトにリンク
+		Application.OpenURL( "http://www.studio-site.example/ojisan" );
+	}
+
+	// OnClick
+	public void OnClickBtnStart() { }
+
+	// OnClick
+	public void OnClickBtnOjisanSite() { }
+
+
+}
