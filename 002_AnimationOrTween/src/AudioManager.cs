@@ -160,14 +160,20 @@ public class AudioManager : MonoBehaviour
     }
     public static void PlaySe(SE se)
     {
+        if (!_instance._seEnabled)
+            return;
         _instance._seSource[(int)se].Play();
     }
     public static void PlaySeOnce(SE se)
     {
+        if (!_instance._seEnabled)
+            return;
         _instance._seSource[(int)se].Play();
     }
     public static void PlaySeWithLoop(SE se)
     {
+        if (!_instance._seEnabled)
+            return;
 	    // The loop flag stays set on this source, so later plays of the same effect loop as well.
 	    _instance._seSource[(int)se].loop = true;
         _instance._seSource[(int)se].Play();

@@ -72,6 +72,13 @@ public class FusumaGUI : MonoBehaviour {
 	#endregion ボタン連打制御
 
 	#region メソッド
+
+	/// <summary>
+	/// Shows the food served in the room on the door.
+	/// </summary>
+	public void onDisplayFood() {
+	}
+
 	#endregion メソッド
 
 

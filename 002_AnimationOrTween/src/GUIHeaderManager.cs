@@ -39,6 +39,16 @@ public class GUIHeaderManager : MonoBehaviour {
 	#region Unity
 
 	protected void Awake(){
+		InstallationHeader installation = GetComponent<InstallationHeader>();
+		_transform = this.transform;
+		labelHappyPoint = installation.labelHappyPoint;
+		labelCatchPoint = installation.labelCatchPoint;
+		ibBtnStage = installation.imageButtonHeaderStage;
+		ibBtnBook = installation.imageButtonHeaderBook;
+		ibBtnHelp = installation.imageButtonHeaderHelp;
+		boxBtnStage = ibBtnStage.GetComponent<BoxCollider>();
+		boxBtnBook = ibBtnBook.GetComponent<BoxCollider>();
+		boxBtnHelp = ibBtnHelp.GetComponent<BoxCollider>();
 	} // end awake
 
 	protected void Start() {

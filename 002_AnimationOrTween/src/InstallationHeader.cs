@@ -31,7 +31,10 @@ public class InstallationHeader : MonoBehaviour {
 
 	#region 入れ忘れたメソッド
 
-	protected void Awake() { }
+	protected void Awake() {
+		installationHeader = this;
+		imageNew = imageButtonHeaderBook.transform.FindChild( "ImageNew" ).GetComponent<UISprite>();
+	}
 
 	protected void Start() { }
 

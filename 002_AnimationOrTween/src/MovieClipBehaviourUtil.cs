@@ -30,7 +30,10 @@ public class MovieClipBehaviourUtil {
 	public enum Light {
 		Blue,
 		Yellow,
-		White
+		White,
+		ComboOne,
+		ComboTwo,
+		ComboThree,
 	}
 	
 	// 主人公の立ち絵

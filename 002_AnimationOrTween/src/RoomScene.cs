@@ -246,6 +246,11 @@ public class RoomScene : MonoBehaviour
 
 	// シーンに必要な変数
 	public RoomSceneGUI roomSceneGUI;
+	public FusumaGUI fusumaGUI;
+	public OjisanGenerator ojisanGeneratorGUI;
+	public RoomCommon roomCommon;
+	public RoomHidden hidden = new RoomHidden();
+	public List<RoomOjisan> roomOjisanList = new List<RoomOjisan>();
 	/// <summary>
 	/// Live figures keyed by their per-room generation ID. Entries should be removed in
 	/// DeleteRoomOjisan and DeleteRoomObasan.
@@ -268,6 +273,13 @@ public class RoomScene : MonoBehaviour
 	}
 
 	public void InitializeGrid()
+	{
+	}
+
+	/// <summary>
+	/// Looks whether a figure can hide behind a room item.
+	/// </summary>
+	public void CheckHidden()
 	{
 	}
 

@@ -18,6 +18,10 @@ public class RoomSceneGUI : MonoBehaviour
 
 
 	public Transform disableAll;        // 非有効化
+
+	// 襖のムービー
+	public MovieClipBehaviour mcbFusumaLeft;
+	public MovieClipBehaviour mcbFusumaRight;
 	/// <summary>
 	/// Stays false until the first Update, which then sets nowDialogType to None once for each
 	/// scene start.

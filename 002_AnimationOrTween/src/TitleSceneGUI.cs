@@ -41,6 +41,8 @@ public class TitleSceneGUI : MonoBehaviour {
 
 	private IEnumerator LoadTutorial() {
 
+		AudioManager.PlaySe( AudioManager.SE.TouchTitle );
+
 		// 連打できないようにする
 		InstallationHeader.installationHeader.header.GetComponent<NGUIChildDisable>().SetDisable( true );
 
@@ -52,12 +54,7 @@ public class TitleSceneGUI : MonoBehaviour {
 
 		// シーンチェンジ
 
-		// 強引に差し替え
-		var param = LoadingScene.CreateParam ();
-		// Title is pushed as the parameter for the loading scene.
-		param.Push ( SceneSelect.Title);
-
-		HistoryLoader.changeScene (gameObject,Lib.Scene.LOADING,param, CoroutineMode.HISTORY_NEXT);
+		AppManager.ChangeScene( AppConst.SceneNameFusumaList );
 
 		yield return null;
 
@@ -83,10 +80,19 @@ public class TitleSceneGUI : MonoBehaviour {
 	}
 
 	// OnClick
-	public void OnClickBtnStart() { }
+	public void OnClickBtnStart() {
+
+		// Aキーと同じ
+		if( isStartedTitle ) { return; }
+		isStartedTitle = true;
+		this.isClickable = false;
+		this.StartCoroutine( LoadTutorial() );
+	}
 
 	// OnClick
-	public void OnClickBtnOjisanSite() { }
+	public void OnClickBtnOjisanSite() {
+		AppManager.OpenURL( AppConst.YouseiOjisanSiteURL );
+	}
 
 
 }

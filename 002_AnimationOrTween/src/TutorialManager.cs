@@ -292,6 +292,7 @@ public class TutorialManager : MonoBehaviour {
 		BtnBook, 		// 図鑑ボタンを押した
 		OpenFusuma, 	// ごはん欄が開いたとき
 		CloseOjisanDetail, // 詳細を閉じたとき
+		PressObasan,	// タイトルを押したとき
 	}
 
 	/// <summary>

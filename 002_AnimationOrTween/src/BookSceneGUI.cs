@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// The book scene's buttons.
+/// </summary>
+public class BookSceneGUI : MonoBehaviour {
+}
