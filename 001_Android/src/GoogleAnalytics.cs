@@ -208,10 +208,20 @@ public class GoogleAnalytics
 
     public static void StartSession()
     {
+    #if !UNITY_EDITOR && UNITY_IPHONE
+        GoogleAnalyticsPlugin_startSession(propertyId_);
+    #else
+        Debug.Log("GoogleAnalytics.StartSession");
+    #endif
     }
 
     public static void StopSession()
     {
+    #if !UNITY_EDITOR && UNITY_IPHONE
+        GoogleAnalyticsPlugin_stopSession();
+    #else
+        Debug.Log("GoogleAnalytics.StopSession");
+    #endif
     }
 
     /// <summary>
@@ -220,9 +230,19 @@ public class GoogleAnalytics
     /// </summary>
     public static void TrackPageView(string uri, bool dispatch = false)
     {
+    #if !UNITY_EDITOR && UNITY_IPHONE
+        GoogleAnalyticsPlugin_trackPageView(uri, dispatch);
+    #else
+        Debug.Log("GoogleAnalytics.TrackPageView " + uri);
+    #endif
     }
 
     public static void Dispatch()
     {
+    #if !UNITY_EDITOR && UNITY_IPHONE
+        GoogleAnalyticsPlugin_dispatch();
+    #else
+        Debug.Log("GoogleAnalytics.Dispatch");
+    #endif
     }
 }

@@ -17,6 +17,13 @@ public class RoomData {
 	// 解放に必要なハッピーポイント・RoomID順（7..9はプレミアムページ）
 	public static readonly int[] UnlockPoints = { 0, 100, 300, 600, 1000, 1500, 3000, 5000, 8000 };
 
+	/// <summary>
+	/// The ojisan's name (1..AppConst.MaxOjisanID); the real names are not in this project.
+	/// </summary>
+	public static string GetOjisanName( int ojisanID ) {
+		return "おじさん" + ojisanID.ToString( "00" );
+	} // end GetOjisanName
+
 	#region Parameter
 
 	public RoomID roomID;
