@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 /// <summary>
 /// Keeps one banner object alive across scene loads; the static instance is shared by every scene.
 /// </summary>
@@ -47,6 +48,7 @@ public class AdBannerObserver : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
+		StartCoroutine(CoroutineInitializeLoad);
 	}
 	
 	// Update is called once per frame
@@ -54,11 +56,34 @@ public class AdBannerObserver : MonoBehaviour
 	{
 	}
 
+	// 起動してしばらくしてから表示する
+	IEnumerator InitializeLoad()
+	{
+		yield return new WaitForSeconds(TimeWaitStart);
+		Initialize();
+	}
+
+	// 部屋ではプレイの邪魔になるので隠す
+	void OnLevelWasLoaded(int level)
+	{
+		if (Application.loadedLevelName == AppConst.SceneNameRoom)
+			Hide();
+		else if (_banner != null && !_isShow)
+			Initialize();
+	}
+
 	public static void Initialize()
 	{
+		if (sInstance._banner == null)
+			sInstance._banner = new ADBannerView(ADBannerView.Type.Banner, ADBannerView.Layout.Bottom);
+		sInstance._banner.visible = true;
+		sInstance._isShow = true;
 	}
 
 	public static void Hide()
 	{
+		if (sInstance._banner != null)
+			sInstance._banner.visible = false;
+		sInstance._isShow = false;
 	}
 }

@@ -56,69 +56,154 @@ public class AppDriverProxy
 	/// </summary>
 	public static void setRefresh(int refreshTime, string refreshURL)
 	{
+	#if !UNITY_EDITOR && UNITY_IPHONE
+		setRefresh_(refreshTime, refreshURL);
+	#else
+		UnityEngine.Debug.Log("AppDriverProxy.setRefresh");
+	#endif
 	}
 	
 	public static void requestAppDriver (string siteId, string siteKey)
 	{
+	#if !UNITY_EDITOR && UNITY_IPHONE
+		requestAppDriver_(siteId, siteKey);
+	#else
+		UnityEngine.Debug.Log("AppDriverProxy.requestAppDriver");
+	#endif
 	}
 	
 	public static void requestAppDriverWithMode(string siteId, string siteKey, int mode)
 	{
+	#if !UNITY_EDITOR && UNITY_IPHONE
+		requestAppDriverWithMode_(siteId, siteKey, mode);
+	#else
+		UnityEngine.Debug.Log("AppDriverProxy.requestAppDriverWithMode");
+	#endif
 	}
 	
  	public static void requestAppDriverWithModeAndIdentifier(string siteId, string siteKey, int mode, string identifier)
 	{
+	#if !UNITY_EDITOR && UNITY_IPHONE
+		requestAppDriverWithModeAndIdentifier_(siteId, siteKey, mode, identifier);
+	#else
+		UnityEngine.Debug.Log("AppDriverProxy.requestAppDriverWithModeAndIdentifier");
+	#endif
 	}
 	
  	public static void actionComplete(string thanks)
 	{
+	#if !UNITY_EDITOR && UNITY_IPHONE
+		actionComplete_(thanks);
+	#else
+		UnityEngine.Debug.Log("AppDriverProxy.actionComplete");
+	#endif
 	}
 	
  	public static void childActionComplete(string thanks)
 	{
+	#if !UNITY_EDITOR && UNITY_IPHONE
+		childActionComplete_(thanks);
+	#else
+		UnityEngine.Debug.Log("AppDriverProxy.childActionComplete");
+	#endif
 	}
 	
  	public static void childActionCompleteAndParent(string thanks, string parentThanks)
 	{
+	#if !UNITY_EDITOR && UNITY_IPHONE
+		childActionCompleteAndParent_(thanks, parentThanks);
+	#else
+		UnityEngine.Debug.Log("AppDriverProxy.childActionCompleteAndParent");
+	#endif
 	}
 	
  	public static void targetComplete(string target)
 	{
+	#if !UNITY_EDITOR && UNITY_IPHONE
+		targetComplete_(target);
+	#else
+		UnityEngine.Debug.Log("AppDriverProxy.targetComplete");
+	#endif
 	}
 	
  	public static void targetCancel(string target)
 	{
+	#if !UNITY_EDITOR && UNITY_IPHONE
+		targetCancel_(target);
+	#else
+		UnityEngine.Debug.Log("AppDriverProxy.targetCancel");
+	#endif
 	}
 	
  	public static void setTestMode(bool flag)
 	{
+	#if !UNITY_EDITOR && UNITY_IPHONE
+		setTestMode_(flag);
+	#else
+		UnityEngine.Debug.Log("AppDriverProxy.setTestMode");
+	#endif
 	}
 		
  	public static void setDevelopmentMode(bool flag)
 	{
+	#if !UNITY_EDITOR && UNITY_IPHONE
+		setDevelopmentMode_(flag);
+	#else
+		UnityEngine.Debug.Log("AppDriverProxy.setDevelopmentMode");
+	#endif
 	}
 	
  	public static void setVerboseMode(bool flag)
 	{
+	#if !UNITY_EDITOR && UNITY_IPHONE
+		setVerboseMode_(flag);
+	#else
+		UnityEngine.Debug.Log("AppDriverProxy.setVerboseMode");
+	#endif
 	}
 	
  	public static void startSession()
 	{
+	#if !UNITY_EDITOR && UNITY_IPHONE
+		startSession_();
+	#else
+		UnityEngine.Debug.Log("AppDriverProxy.startSession");
+	#endif
 	}
 	
  	public static void stopSession()
 	{
+	#if !UNITY_EDITOR && UNITY_IPHONE
+		stopSession_();
+	#else
+		UnityEngine.Debug.Log("AppDriverProxy.stopSession");
+	#endif
 	}
 	
  	public static void logEvent(string eventName)
 	{
+	#if !UNITY_EDITOR && UNITY_IPHONE
+		logEvent_(eventName);
+	#else
+		UnityEngine.Debug.Log("AppDriverProxy.logEvent");
+	#endif
 	}
 	
  	public static void logEventWithParameters(string eventName, string[] parameters)
 	{
+	#if !UNITY_EDITOR && UNITY_IPHONE
+		logEventWithParameters_(eventName, parameters);
+	#else
+		UnityEngine.Debug.Log("AppDriverProxy.logEventWithParameters");
+	#endif
 	}
 	
 	public static void openWebView(string media_id, string identifier)
 	{
+	#if !UNITY_EDITOR && UNITY_IPHONE
+		openWebView_(media_id, identifier);
+	#else
+		UnityEngine.Debug.Log("AppDriverProxy.openWebView");
+	#endif
 	}
 }

@@ -46,6 +46,16 @@ public partial class AppManager : MonoBehaviour
 		// these.
 		width = Screen.width;
 		height = Screen.height;
+
+		// 起動の計測
+		GoogleAnalytics.StartSession();
+		if (DataManager.Instance.isFirstStart)
+		{
+			GoogleAnalytics.TrackPageView(GAEvent.Event.FirstTimeStarting);
+			DataManager.Instance.isFirstStart = false;
+			DataManager.Instance.SaveData();
+		}
+		GoogleAnalytics.TrackPageView(GAEvent.Event.Starting);
 	}
 	
 	// Update is called once per frame
@@ -93,6 +103,7 @@ public partial class AppManager : MonoBehaviour
 	void OnApplicationQuit()
 	{
 		DataManager.Instance.SetLastSleepDate(System.DateTime.Now);
+		GoogleAnalytics.StopSession();
 	}
 	
 	void OnApplicationPause(bool pauseStatus)

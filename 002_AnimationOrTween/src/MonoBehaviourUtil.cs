@@ -20,5 +20,6 @@ public class MonoBehaviourUtil {
 	#endregion methods
 
 	public static void ChangeActive( ref MonoBehaviour behaviour, bool isActive ) {
+		behaviour.enabled = isActive;
 	}
 }

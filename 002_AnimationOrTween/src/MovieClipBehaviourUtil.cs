@@ -15,6 +15,7 @@ public class MovieClipBehaviourUtil {
 	/// The ref argument must be a MovieClipBehaviour variable of exactly that type.
 	/// </summary>
 	public static void ChangeActive( ref MovieClipBehaviour behaviour, bool isActive ) {
+		behaviour.enabled = isActive;
 	}
 
 	#endregion methods

@@ -42,6 +42,7 @@ public class TitleSceneGUI : MonoBehaviour {
 	private IEnumerator LoadTutorial() {
 
 		AudioManager.PlaySe( AudioManager.SE.TouchTitle );
+		GoogleAnalytics.TrackPageView( GAEvent.Button.Title.Start );
 
 		// 連打できないようにする
 		InstallationHeader.installationHeader.header.GetComponent<NGUIChildDisable>().SetDisable( true );
@@ -91,6 +92,7 @@ public class TitleSceneGUI : MonoBehaviour {
 
 	// OnClick
 	public void OnClickBtnOjisanSite() {
+		GoogleAnalytics.TrackPageView( GAEvent.Button.Title.FanTitle );
 		AppManager.OpenURL( AppConst.YouseiOjisanSiteURL );
 	}
 
