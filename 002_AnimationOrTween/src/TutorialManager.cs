@@ -1,5 +1,7 @@
 using UnityEngine;
 using AnimationOrTween;
+using System.Collections;
+using System.Collections.Generic;
 
 /// <summary>
 /// Tutorial controller reached through static methods: arrows, fingers, the message window and the
@@ -57,6 +59,49 @@ public class TutorialManager : MonoBehaviour {
 	private Transform _buttonMessage;
 	private UILabel _labelMessage;
 
+	// シャク
+	private MovieClipBehaviour _mcbShaku;
+
+	// ステップごとの文言（Resources/Tutorial/messages、1行1ステップ）
+	private static string[] _messages;
+
+	// DisableAllUIで押せなくしたもの
+	private static List<Collider> _disabledColliders = new List<Collider>();
+
+	// 各TutorialTypeの最初のステップ
+	private static readonly Tutorial[] TypeStartSteps = {
+		Tutorial.None, Tutorial.FusumaList1Start, Tutorial.Room1Start, Tutorial.Book1Start, Tutorial.FusumaList2Start, Tutorial.Room2Start,
+	};
+
+	// ステップが待つイベント。ないステップはメッセージボタンで進む
+	private static readonly Dictionary<Tutorial, Event> WaitEvents = new Dictionary<Tutorial, Event> {
+		{ Tutorial.None, Event.PressObasan },
+		{ Tutorial.SelectRoomFusumaList3, Event.FusumaPlant },
+		{ Tutorial.SelectFoodRoom1, Event.BtnFood },
+		{ Tutorial.SelectFoodRoom2, Event.OpenFusuma },
+		{ Tutorial.SelectFoodRoom3, Event.BtnFoodFreeM },
+		{ Tutorial.SelectFoodRoom4, Event.BtnDialogYes },
+		{ Tutorial.CatchRoom2, Event.OjisanDetail },
+		{ Tutorial.CatchRoom3, Event.CatchOjisan },
+		{ Tutorial.CatchRoom6, Event.BtnBook },
+		{ Tutorial.DetailBook1, Event.CloseOjisanDetail },
+		{ Tutorial.DetailBook2, Event.BtnStage },
+		{ Tutorial.FusumaList2Start, Event.FusumaPlant },
+	};
+
+	// ステップが指す（イベント待ちなら押せるようにする）UIのパス
+	private static readonly Dictionary<Tutorial, string> TargetPaths = new Dictionary<Tutorial, string> {
+		{ Tutorial.SelectRoomFusumaList2, "FusumaList/Fusuma1" },
+		{ Tutorial.SelectRoomFusumaList3, "FusumaList/Fusuma1" },
+		{ Tutorial.SelectFoodRoom1, "Room/BtnFood" },
+		{ Tutorial.SelectFoodRoom3, "Room/PanelFood/BtnFoodFreeM" },
+		{ Tutorial.SelectFoodRoom4, "CommonPermanent/Dialog/BtnDialogYes" },
+		{ Tutorial.CatchRoom6, "CommonPermanent/Header/BtnBook" },
+		{ Tutorial.DetailBook1, "Book/Ojisan1" },
+		{ Tutorial.DetailBook2, "CommonPermanent/Header/BtnStage" },
+		{ Tutorial.FusumaList2Start, "FusumaList/Fusuma1" },
+	};
+
 	// メッセージウィンドウが押せるようになったか１F RPCの前に消えるため
 	private bool _isClickableMessage;
 	
@@ -75,7 +120,8 @@ public class TutorialManager : MonoBehaviour {
 	#region Unity
 
 	protected void Awake() {
-		
+		_instance = this;
+		this.InitializeLoad();
 	} // end Awake
 	
 	protected void Start() {
@@ -86,6 +132,18 @@ public class TutorialManager : MonoBehaviour {
 	void Update () {
 	} // end update
 
+	// シーンが読み込まれたら、AppManagerがシーンを切り替えた後で出す
+	void OnLevelWasLoaded( int level ) {
+		this.StartCoroutine( this.ShowTutorialLoaded() );
+	}
+
+	private IEnumerator ShowTutorialLoaded() {
+		while( AppScene.CurrentScene.ToString() != Application.loadedLevelName ) {
+			yield return null;
+		}
+		ShowTutorial();
+	}
+
 
 	#endregion Unity
 	// チュートリアルのUIのプロパティ
@@ -94,28 +152,59 @@ public class TutorialManager : MonoBehaviour {
 	/// <summary>
 	/// このクラスが読み込まれた種類
 	/// </summary>
-	private void InitializeLoad() { return; }
+	private void InitializeLoad() {
+		_tTutorial = this.transform.Find( "Panel" );
+		_anchorTutorial = _tTutorial.Find( "Anchor" ).GetComponent<UIAnchor>();
+		_messageWindow = _anchorTutorial.transform.Find( "Message" );
+		_labelMessage = _messageWindow.Find( "Label" ).GetComponent<UILabel>();
+		_imageTextIcon = _messageWindow.Find( "TextIcon" ).GetComponent<UISprite>();
+		_buttonMessage = _messageWindow.Find( "ButtonMessage" );
+		_mcbShaku = _messageWindow.Find( "Shaku" ).GetComponent<MovieClipBehaviour>();
+		_buttonTutorial = _tTutorial.Find( "ButtonTutorial" );
+		_arrowBase = _tTutorial.Find( "ArrowBase" );
+		_imageArrow1 = _arrowBase.Find( "Arrow1" ).GetComponent<UISprite>();
+		_imageArrow2 = _arrowBase.Find( "Arrow2" ).GetComponent<UISprite>();
+		_imageArrow3 = _arrowBase.Find( "Arrow3" ).GetComponent<UISprite>();
+		_imageFinger1 = _arrowBase.Find( "Finger1" ).GetComponent<UISprite>();
+		_imageFinger2 = _arrowBase.Find( "Finger2" ).GetComponent<UISprite>();
+		_messages = ( Resources.Load( "Tutorial/messages" ) as TextAsset ).text.Replace( "\r", "" ).Split( '\n' );
+		SetEnableTutorial( false );
+	}
 	
 	/// <summary>
 	/// 初期化
 	/// </summary>
-	public static void Initialize() { return; }
+	public static void Initialize() {
+		_instance.StopAllCoroutines();
+		_instance._isClickableMessage = false;
+		SetEnableArrowAll( false );
+		SetEnableMessage( false );
+		EnableAllUI();
+	}
 	
 	/// <summary>
 	/// 自分を有効に、無効にする
 	/// </summary>
 	/// <param name="enable">If set to <c>true</c> enable.</param>
-	public static void SetEnableTutorial( bool enable ) { return; }
+	public static void SetEnableTutorial( bool enable ) {
+		_instance._tTutorial.gameObject.SetActive( enable );
+	}
 	
 	/// <summary>
 	/// 表示位置を上に設定する
 	/// </summary>
-	public static void SetAnchorTop() { return; }
+	public static void SetAnchorTop() {
+		_instance._anchorTutorial.side = UIAnchor.Side.Top;
+		_instance._messageWindow.localPosition = new Vector3( 0f, TutorialYFromTop, 0f );
+	}
 	
 	/// <summary>
 	/// 表示位置を下に設定する
 	/// </summary>
-	public static void SetAnchorBottom() { return; }
+	public static void SetAnchorBottom() {
+		_instance._anchorTutorial.side = UIAnchor.Side.Bottom;
+		_instance._messageWindow.localPosition = new Vector3( 0f, TutorialYFromBottom, 0f );
+	}
 
 	#endregion プロパティ設定
 	
@@ -129,14 +218,23 @@ public class TutorialManager : MonoBehaviour {
 	/// 1・メッセージボタンが押された時
 	/// </summary>
 	public void OnClickButtonMessage() {
-
+		if( !_isClickableMessage ) { return; }
+		_isClickableMessage = false;
+		NextStepTutorial();
 	} // end OnClickButtonMessage
 
 	/// <summary>
 	/// 2・チュートリアルを進める
 	/// </summary>
 	public static void NextStepTutorial() {
+		DataManager.Instance.tutorialStep++;
+		DataManager.Instance.SaveData();
 
+		// 最後のステップが終わったらもう出さない
+		if( DataManager.Instance.tutorialStep > (int)Tutorial.TutorialLastRoom1 ) {
+			GoogleAnalytics.TrackPageView( GAEvent.Event.TutorialEnd );
+		}
+		ShowTutorial();
 	} // end NextStepTutorial
 
 	/// <summary>
@@ -144,6 +242,9 @@ public class TutorialManager : MonoBehaviour {
 	/// </summary>
 	/// <param name="tutorialEvent">Tutorial event.</param>
 	public static void NextStepTutorialByEvent( Event tutorialEvent ) {
+		Tutorial step = (Tutorial)DataManager.Instance.tutorialStep;
+		if( step > Tutorial.TutorialLastRoom1 || !WaitEvents.ContainsKey( step ) || WaitEvents[step] != tutorialEvent ) { return; }
+		NextStepTutorial();
 	}
 
 	#endregion イベント
@@ -155,6 +256,7 @@ public class TutorialManager : MonoBehaviour {
 	/// Sets Shaku's pose from the MovieClipBehaviourUtil.Shaku values.
 	/// </summary>
 	public static void ChangeShaku( MovieClipBehaviourUtil.Shaku shaku ) {
+		_instance._mcbShaku.GotoAndPlay( shaku.ToString() );
 	}
 
 	#endregion 主人公シャク
@@ -173,7 +275,9 @@ public class TutorialManager : MonoBehaviour {
 	#region アニメーション
 
 	// 矢印関連
-	public static void SetEnableArrowAll( bool enable ) { }
+	public static void SetEnableArrowAll( bool enable ) {
+		NGUITools.SetActiveChildren( _instance._arrowBase.gameObject, enable );
+	}
 	public static void SetEnableArrow1( bool enable ) { }
 	public static void SetEnableArrow2( bool enable ) { }
 	public static void SetEnableArrow3( bool enable ) { }
@@ -182,17 +286,39 @@ public class TutorialManager : MonoBehaviour {
 	public static void SetEnableFinger1( bool enable ) { }
 	public static void SetEnableFinger2( bool enable ) { }
 
-	public static void SetEnableTextIcon( bool enable ) { }
+	public static void SetEnableTextIcon( bool enable ) {
+		_instance._imageTextIcon.gameObject.SetActive( enable );
+	}
 
-	public void StartFadeTextIcon() { }
+	public void StartFadeTextIcon() {
+		SetEnableTextIcon( true );
+		this.StartCoroutine( CoroutineFadeTextIcon );
+	}
 
 	public void StopFadeTextIcon() { }
 
+	// アイコンが消えて、文字だけ見せて、また出る。出てから1Fでメッセージを押せる
+	private IEnumerator FadeTextIcon() {
+		yield return null;
+		_isClickableMessage = true;
+		while( true ) {
+			_imageTextIcon.alpha = 1f;
+			TweenAlpha.Begin( _imageTextIcon.gameObject, TimeFadeTextIcon, 0f );
+			yield return new WaitForSeconds( TimeFadeTextIcon + TimeLookTextIcon );
+		}
+	}
+
 	// メッセージウィンドウ
-	public static void SetEnableMessage( bool enable ) { }
+	public static void SetEnableMessage( bool enable ) {
+		_instance._messageWindow.gameObject.SetActive( enable );
+	}
 	
 	// UIの有効化
-	public static void SetEnableUI( GameObject uiObj, bool isDraggable = false ) { }
+	public static void SetEnableUI( GameObject uiObj, bool isDraggable = false ) {
+		foreach( Collider col in uiObj.GetComponentsInChildren<Collider>() ) {
+			col.enabled = true;
+		}
+	}
 	
 	/// <summary>
 	/// 矢印セット
@@ -202,22 +328,77 @@ public class TutorialManager : MonoBehaviour {
 	/// <param name="y">Y.</param>
 	/// <param name="arrowNum">Arrow number.</param>
 	/// <param name="duration">Duration.</param>
-	public static void SetArrow( Arrow arrow, float x, float y, ArrowNum arrowNum = ArrowNum.Finger1, float duration = 0f ) { }
+	public static void SetArrow( Arrow arrow, float x, float y, ArrowNum arrowNum = ArrowNum.Finger1, float duration = 0f ) {
+		UISprite[] images = { _instance._imageArrow1, _instance._imageArrow2, _instance._imageArrow3, _instance._imageFinger1, _instance._imageFinger2 };
+		UISprite image = images[(int)arrowNum];
+		image.gameObject.SetActive( true );
+		image.transform.localPosition = new Vector3( x, y, 0f );
+		image.alpha = 1f;
+		if( arrowNum >= ArrowNum.Finger1 ) {
+			// しばらく押されなければ指が点滅する
+			TweenAlpha blink = TweenAlpha.Begin( image.gameObject, _instance.timeSwingArrow, 0.3f );
+			blink.delay = WaitHighlight;
+			blink.style = UITweener.Style.PingPong;
+		}
+		_instance.SwingArrow( arrow, image, duration );
+	}
 	
 	/// <param name="arrow">Arrow.</param>
 	/// <param name="imageArrow">Image arrow.</param>
 	/// <param name="duration">Duration.</param>
-	public void SwingArrow( Arrow arrow, UISprite imageArrow, float duration = 0f ) { }
-	
-	public static void DisableAllUI() { return; }
+	public void SwingArrow( Arrow arrow, UISprite imageArrow, float duration = 0f ) {
+		Vector3[] sides = { new Vector3( 0f, 1f, 0f ), new Vector3( 1f, 0f, 0f ), new Vector3( 0f, -1f, 0f ), new Vector3( -1f, 0f, 0f ) };
+		this.StartCoroutine( this.SwingArrowLoop( imageArrow.transform, sides[(int)arrow], duration ) );
+	}
 
-	public static void EnableAllUI() { return; }
+	// 矢印の側へ加速しながら離れては戻り、少し待つ。durationが0なら止まらない
+	private IEnumerator SwingArrowLoop( Transform tArrow, Vector3 side, float duration ) {
+		Vector3 start = tArrow.localPosition;
+		float end = Time.time + duration;
+		while( duration <= 0f || Time.time < end ) {
+			for( float t = 0f; t < 1f; t += Time.deltaTime / timeSwingArrow ) {
+				float rate = 1f - Mathf.Abs( 1f - 2f * t );
+				tArrow.localPosition = start + side * moveSwingArrow * (float)System.Math.Pow( rate, accelSwingArrow );
+				yield return null;
+			}
+			tArrow.localPosition = start;
+			yield return new WaitForSeconds( waitSwingArrow );
+		}
+	}
+	
+	// 今のシーンとヘッダー、ダイアログのUIを押せなくする
+	public static void DisableAllUI() {
+		foreach( string path in new string[] { Application.loadedLevelName, "CommonPermanent/Header", "CommonPermanent/Dialog" } ) {
+			GameObject root = GameObject.Find( path );
+			if( root == null ) { continue; }
+			foreach( Collider col in root.GetComponentsInChildren<Collider>() ) {
+				if( col.enabled ) {
+					col.enabled = false;
+					_disabledColliders.Add( col );
+				}
+			}
+		}
+	}
+
+	public static void EnableAllUI() {
+		foreach( Collider col in _disabledColliders ) {
+			if( col != null ) { col.enabled = true; }
+		}
+		_disabledColliders.Clear();
+	}
 
 	/// <summary>
 	/// An empty objName is the default. RoomSceneGUI calls this without a name when opening the
 	/// food panel with animation.
 	/// </summary>
-	public static void SetEnableUIPanelFood( string objName = "" ) { }
+	public static void SetEnableUIPanelFood( string objName = "" ) {
+		// チュートリアル中は開いたごはん欄も押せなくして、objNameだけ押せるようにする
+		if( !_instance._tTutorial.gameObject.activeSelf ) { return; }
+		DisableAllUI();
+		if( objName != "" ) {
+			SetEnableUI( GameObject.Find( "Room/PanelFood/" + objName ) );
+		}
+	}
 
 	public static void SetEnableUICommonDialog( string objName ) { }
 
@@ -245,27 +426,68 @@ public class TutorialManager : MonoBehaviour {
 	/// 説明の始まり。UIを持ってきて会話が完了したら指まで持ってくる。
 	/// </summary>
 	public static void ShowTutorial() {
+		Initialize();
+		Tutorial step = (Tutorial)DataManager.Instance.tutorialStep;
+		TutorialType type = TutorialType.None;
+		for( int i = TypeStartSteps.Length - 1; i > 0 && type == TutorialType.None; i-- ) {
+			if( step >= TypeStartSteps[i] && step <= Tutorial.TutorialLastRoom1 ) { type = (TutorialType)i; }
+		}
 
+		// TutorialTypeの名前はシーン名と番号。そのシーンが出ていれば出す
+		bool isShow = type != TutorialType.None && type.ToString().TrimEnd( '1', '2' ) == Application.loadedLevelName;
+		SetEnableTutorial( isShow );
+		if( isShow ) {
+			_instance.SendMessage( "ShowTutorial" + type );
+		}
 	} // end showTutorial
 
+	// 今のステップの文言、指か矢印、押せるUI、シャク
+	private void ShowStep() {
+		Tutorial step = (Tutorial)DataManager.Instance.tutorialStep;
+		bool isMessage = !WaitEvents.ContainsKey( step );
+		GameObject target = TargetPaths.ContainsKey( step ) ? GameObject.Find( TargetPaths[step] ) : null;
+
+		SetText();
+		SetEnableMessage( true );
+		DisableAllUI();
+		_buttonMessage.collider.enabled = isMessage;
+		_buttonTutorial.collider.enabled = isMessage;
+		SetAnchorBottom();
+		if( target != null ) {
+			Vector3 posi = target.transform.position;
+			if( posi.y < 0f ) { SetAnchorTop(); }
+			if( isMessage ) {
+				SetArrow( Arrow.Top, posi.x, posi.y, ArrowNum.Arrow1 );
+			} else {
+				SetArrow( Arrow.Bottom, posi.x, posi.y );
+				SetEnableUI( target );
+			}
+		}
+		if( isMessage ) {
+			this.StartFadeTextIcon();
+			this.StartCoroutine( CoroutineShakuSpeakLoop );
+		} else {
+			ChangeShaku( MovieClipBehaviourUtil.Shaku.Wink );
+		}
+	}
+
 	// 一番最初
-	public void ShowTutorialFusumaList1() { }
+	public void ShowTutorialFusumaList1() { this.ShowStep(); }
 	// おじさんの成長
-	public void ShowTutorialRoom1() { }
+	public void ShowTutorialRoom1() { this.ShowStep(); }
 	// 図鑑再出現
-	public void ShowTutorialBook1() { }
+	public void ShowTutorialBook1() { this.ShowStep(); }
 	// おじさん図鑑→食材表→戻るボタン→ふすまリスト→使い方共有か褒める
-	public void ShowTutorialFusumaList2() { }
+	public void ShowTutorialFusumaList2() { this.ShowStep(); }
 	//　4体以上食べるとB1つまむようになる
-	public void ShowTutorialRoom2() { }
+	public void ShowTutorialRoom2() { this.ShowStep(); }
 	#endregion headproc_tutorial
 	
 	/// <summary>
 	/// シャクが・・・する。
 	/// </summary>
 	public static void SetText() {
-		
-
+		_instance._labelMessage.text = _messages[DataManager.Instance.tutorialStep];
 	} // end setText
 
 	
@@ -273,7 +495,15 @@ public class TutorialManager : MonoBehaviour {
 	/// シャクが数秒ごとに口を開く
 	/// </summary>
 	public void ShakuSpeak() {
+		ChangeShaku( MovieClipBehaviourUtil.Shaku.Speak );
 	} // end ShakuSpeak
+
+	private IEnumerator ShakuSpeakLoop() {
+		while( true ) {
+			this.ShakuSpeak();
+			yield return new WaitForSeconds( WaitSpeak );
+		}
+	}
 	
 	#region enum
 	
