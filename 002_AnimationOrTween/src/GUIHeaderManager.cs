@@ -148,6 +148,7 @@ public class GUIHeaderManager : MonoBehaviour {
 	/// 図鑑のとき
 	/// </summary>
 	public void OnClickBtnBook(){
+		AppManager.ChangeScene( AppConst.SceneNameBook );
 	} // end OnClickBtnBook
 
 	/// <summary>

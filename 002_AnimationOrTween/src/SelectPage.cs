@@ -22,6 +22,7 @@ public class SelectPage : MonoBehaviour {
 
 	/// <param name="targetPage">Target page.</param>
 	public void Initialize( int targetPage ) {
+		this.targetPage = targetPage;
 	}
 
 	#endregion Unity
@@ -34,6 +35,7 @@ public class SelectPage : MonoBehaviour {
 	#region ボタン選択制御
 
 	public void OnClickBtnSelectPage(){
+		bookSceneGUI.TurnPage( targetPage );
 	}
 
 	#endregion ボタン選択制御

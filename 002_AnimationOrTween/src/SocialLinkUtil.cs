@@ -8,11 +8,14 @@ public class SocialLinkUtil {
 	public const string MixiUrl     = "https://mixi.jp/simplepost/voice?status=";
 
 	public static void TweetTwitter( string message ) {
+		AppManager.OpenURL( TwitterUrl + System.Uri.EscapeDataString( message ) );
 	}
 
 	public static void FeedFaceBook( string message ) {
+		AppManager.OpenURL( FacebookUrl + System.Uri.EscapeDataString( message ) );
 	}
 
 	public static void VoiceMixi( string message ) {
+		AppManager.OpenURL( MixiUrl + System.Uri.EscapeDataString( message ) );
 	}
 }
