@@ -67,7 +67,25 @@ public class DialogManager : MonoBehaviour {
 	/// <summary>
 	/// このクラスが読み込まれた種類
 	/// </summary>
-	private void InitializeLoad(){ return; }
+	private void InitializeLoad(){
+		_dialog = this.transform;
+		_dialogWindow = _dialog.FindChild( "DialogWindow" );
+		_labelDialog = _dialogWindow.FindChild( "LabelDialog" );
+		_btnDialogOK = _dialogWindow.FindChild( "BtnDialogOK" );
+		_btnDialogYes = _dialogWindow.FindChild( "BtnDialogYes" );
+		_btnDialogNo = _dialogWindow.FindChild( "BtnDialogNo" );
+		_labelDialogText = _labelDialog.GetComponent<UILabel>();
+
+		_infoFood = _dialogWindow.FindChild( "InfoFood" );
+		_labelIntervalCaption = _infoFood.FindChild( "LabelIntervalCaption" ).GetComponent<UILabel>();
+		_labelDuration = _infoFood.FindChild( "LabelDuration" ).GetComponent<UILabel>();
+		_labelCost = _infoFood.FindChild( "LabelCost" ).GetComponent<UILabel>();
+		_imageCoin = _infoFood.FindChild( "ImageCoin" ).GetComponent<UISprite>();
+		_imageSmile = _infoFood.FindChild( "ImageSmile" ).GetComponent<UISprite>();
+		_imageCanMessage = _dialogWindow.FindChild( "ImageCanMessage" ).GetComponent<UISprite>();
+
+		Initialize();
+	}
 	
 	#endregion プロパティ設定
 
@@ -75,58 +93,78 @@ public class DialogManager : MonoBehaviour {
 	#region static API
 
 	// 初期化
-	public static void Initialize(){ return; }
+	public static void Initialize(){
+		_instance._receiver = null;
+		_instance._callWhenClickYes = AppConst.MethodNameOnClickBtnDialogYes;
+		_instance._callWhenClickOK = AppConst.MethodNameOnClickBtnDialogOK;
+	}
 	
 	// レシーバセット
-	public static void SetReceiver( GameObject receiver ){ return; }
+	public static void SetReceiver( GameObject receiver ){ _instance._receiver = receiver; }
 	
 	// clickYesを設定
-	public static void SetCallWhenClickYes( string call ){ return; }
+	public static void SetCallWhenClickYes( string call ){ _instance._callWhenClickYes = call; }
 	
 	// clickOKを設定
-	public static void SetCallWhenClickOK( string call ){ return; }
+	public static void SetCallWhenClickOK( string call ){ _instance._callWhenClickOK = call; }
 
 	/// <summary>
 	/// ダイアログを閉じる
 	/// </summary>
 	public static void CloseDialog(){
+		_instance._dialogWindow.gameObject.SetActive( false );
 	}
 
 	/// <summary>
 	/// ダイアログを開く
 	/// </summary>
 	public static void OpenDialog(){
+		_instance._dialogWindow.gameObject.SetActive( true );
 	}
 
 	/// <param name="text">Text.</param>
 	public static void SetText( string text ){
+		_instance._labelDialogText.text = text;
 	}
 
 	/// <param name="text">Text.</param>
 	public static void SetTextIntervalCaption( string text ){
+		_instance._labelIntervalCaption.text = text;
 	}
 
 	/// <param name="text">Text.</param>
 	public static void SetTextDuration( string text ){
+		_instance._labelDuration.text = text;
 	}
 
 	/// <param name="text">Text.</param>
 	public static void SetTextCost( string text ){
+		_instance._labelCost.text = text;
 	}
 
 	/// <summary>
 	/// OK and Yes/No are the two button layouts. RoomSceneGUI uses OK for every purchase message.
 	/// </summary>
 	public static void EnableBtnDialogOK(){
+		_instance._btnDialogOK.gameObject.SetActive( true );
+		_instance._btnDialogYes.gameObject.SetActive( false );
+		_instance._btnDialogNo.gameObject.SetActive( false );
 	}
 
 	public static void EnableBtnDialogYesNo(){
+		_instance._btnDialogOK.gameObject.SetActive( false );
+		_instance._btnDialogYes.gameObject.SetActive( true );
+		_instance._btnDialogNo.gameObject.SetActive( true );
 	}
 
 	public static void EnableInfoCostCoin(){
+		_instance._imageCoin.enabled = true;
+		_instance._imageSmile.enabled = false;
 	}
 
 	public static void EnableInfoCostSmile(){
+		_instance._imageCoin.enabled = false;
+		_instance._imageSmile.enabled = true;
 	}
 
 
@@ -135,12 +173,23 @@ public class DialogManager : MonoBehaviour {
 
 	#region event handler
 
+	// 閉じてからレシーバに知らせる
 	public void OnClickBtnDialogOK(){
+		AudioManager.PlaySe( AudioManager.SE.OK );
+		CloseDialog();
+		if( _receiver != null ) _receiver.SendMessage( _callWhenClickOK );
 	}
 
-	public void OnClickBtnDialogYes(){ return; }
+	public void OnClickBtnDialogYes(){
+		AudioManager.PlaySe( AudioManager.SE.OK );
+		CloseDialog();
+		if( _receiver != null ) _receiver.SendMessage( _callWhenClickYes );
+	}
 
-	public void OnClickBtnDialogNo(){ return; }
+	public void OnClickBtnDialogNo(){
+		AudioManager.PlaySe( AudioManager.SE.Cancel );
+		CloseDialog();
+	}
 
 	#endregion event handler
 
@@ -148,10 +197,13 @@ public class DialogManager : MonoBehaviour {
 	#region 　属性
 
 	// 食べ物情報の表示
-	public static void SetInfoFoodEnable( bool enable ){ return; }
+	public static void SetInfoFoodEnable( bool enable ){ _instance._infoFood.gameObject.SetActive( enable ); }
 	
 	// 吹き出しを食べ物を指す方向に向けるメソッド
-	public static void SetImageCanMessageSprite( string sprite ){ return; }
+	public static void SetImageCanMessageSprite( string sprite ){
+		_instance._imageCanMessage.spriteName = sprite;
+		_instance._imageCanMessage.MakePixelPerfect();
+	}
 
 	#endregion 属性
 }

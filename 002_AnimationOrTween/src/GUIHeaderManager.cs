@@ -60,6 +60,13 @@ public class GUIHeaderManager : MonoBehaviour {
 	void Update() {
 	} // end Update
 
+	// 遷移先の画面が読み込まれた
+	void OnLevelWasLoaded( int level ) {
+		SetClickableUI( true );
+		InstallationHeader.PreInitializeHeaderButton( AppManager.lastLoadLevelName );
+		InstallationHeader.RedisplayImageNew();
+	} // end OnLevelWasLoaded
+
 	#endregion Unity
 
 
@@ -118,6 +125,15 @@ public class GUIHeaderManager : MonoBehaviour {
 	/// ルート画面
 	/// </summary>
 	private void SaveDataIfExitRoom(){
+		if( AppScene.CurrentScene == AppScene.Scene.Room )
+			DataManager.Instance.SaveData();
+	}
+
+	// 遷移中はボタンを押せなくする
+	private void ChangeScene( string sceneName ){
+		SetClickableUI( false );
+		SaveDataIfExitRoom();
+		AppManager.ChangeScene( sceneName );
 	}
 
 	/// <summary>
@@ -125,6 +141,9 @@ public class GUIHeaderManager : MonoBehaviour {
 	/// </summary>
 	/// <param name="enable">If set to <c>true</c> 有効になる.</param>
 	public static void SetClickableUI( bool enable ){
+		boxBtnStage.enabled = enable;
+		boxBtnBook.enabled = enable;
+		boxBtnHelp.enabled = enable;
 	} // end SetClickableUI
 
 	#endregion 画面遷移
@@ -142,18 +161,29 @@ public class GUIHeaderManager : MonoBehaviour {
 	/// ステージ画面のとき
 	/// </summary>
 	public void OnClickBtnStage(){
+		AudioManager.PlaySe( AudioManager.SE.DecideHeader );
+		GoogleAnalytics.TrackPageView( GAEvent.Button.Header.Stage );
+		TutorialManager.NextStepTutorialByEvent( TutorialManager.Event.BtnStage );
+		ChangeScene( AppConst.SceneNameFusumaList );
 	} // end OnClickBtnStage
 
 	/// <summary>
 	/// 図鑑のとき
 	/// </summary>
 	public void OnClickBtnBook(){
+		AudioManager.PlaySe( AudioManager.SE.DecideHeader );
+		GoogleAnalytics.TrackPageView( GAEvent.Button.Header.Book );
+		TutorialManager.NextStepTutorialByEvent( TutorialManager.Event.BtnBook );
+		ChangeScene( AppConst.SceneNameBook );
 	} // end OnClickBtnBook
 
 	/// <summary>
 	/// ヘルプのとき
 	/// </summary>
 	public void OnClickBtnHelp(){
+		AudioManager.PlaySe( AudioManager.SE.DecideHeader );
+		GoogleAnalytics.TrackPageView( GAEvent.Button.Header.Help );
+		ChangeScene( AppConst.SceneNameHelp );
 	} // end OnClickBtnHelp
 
 	#endregion event handler

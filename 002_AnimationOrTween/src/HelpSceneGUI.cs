@@ -24,13 +24,26 @@ public class HelpSceneGUI : MonoBehaviour {
 
 	public void OnClickBtnHowToPlay()
 	{
+		if( isChanged ) return;
+		isChanged = true;
+		AudioManager.PlaySe( AudioManager.SE.Decide );
+		GoogleAnalytics.TrackPageView( GAEvent.Button.Help.HowTo );
+		AppManager.ChangeScene( AppConst.SceneNameHowToPlay );
 	}
 
 	public void OnClickBtnSettings()
 	{
+		if( isChanged ) return;
+		isChanged = true;
+		AudioManager.PlaySe( AudioManager.SE.Decide );
+		GoogleAnalytics.TrackPageView( GAEvent.Button.Help.Config );
+		AppManager.ChangeScene( AppConst.SceneNameSettings );
 	}
 
 	public void OnClickBtnFanPage()
 	{
+		AudioManager.PlaySe( AudioManager.SE.Decide );
+		GoogleAnalytics.TrackPageView( GAEvent.Button.Help.FanHelp );
+		AppManager.OpenURL( AppConst.FacebookLinkURL );
 	}
 }

@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 using System.Collections.Generic;
 
 /// <summary>
@@ -32,10 +33,16 @@ public class HowToPlaySceneGUI : MonoBehaviour
 	// Use this for initialization
 	void Awake()
 	{
+		howToWindow = transform.FindChild( "HowToWindow" ).GetComponent<UISprite>();
+		step = howToWindow.transform.FindChild( "Step" );
+		imageSteps = new Dictionary<int, UISprite>();
+		for( int i = 1; i <= MaxStep; i++ )
+			imageSteps.Add( i, step.FindChild( "ImageStep" + i ).GetComponent<UISprite>() );
 	}
 
 	void Start ()
 	{
+		ChangeStep( nowStep, false );
 	}
 	
 	// Update is called once per frame
@@ -45,6 +52,10 @@ public class HowToPlaySceneGUI : MonoBehaviour
 
 	public void OnClickBtnClose()
 	{
+		if( isChanged ) return;
+		isChanged = true;
+		AudioManager.PlaySe( AudioManager.SE.Decide );
+		AppManager.ChangeScene( AppConst.SceneNameHelp );
 	}
 
 	/// <summary>
@@ -53,37 +64,69 @@ public class HowToPlaySceneGUI : MonoBehaviour
 	/// </summary>
 	public void ChangeStep(int stepNum, bool isAnimation = true)
 	{
+		StopCoroutine( CoroutineFadeHowTo );
+		if( isAnimation )
+			StartCoroutine( CoroutineFadeHowTo, stepNum );
+		else
+			SetHowToWindow( stepNum );
+	}
+
+	// 今のステップをフェードアウトし、間隔をおいて次のステップをフェードイン
+	IEnumerator FadeHowTo(int stepNum)
+	{
+		TweenAlpha.Begin( imageSteps[nowStep].gameObject, timeFade, 0f );
+		yield return new WaitForSeconds( timeFade );
+		if( nowStep != 4 || stepNum != 5 )
+			yield return new WaitForSeconds( waitFade );
+
+		SetHowToWindow( stepNum );
+		imageSteps[stepNum].alpha = 0f;
+		TweenAlpha.Begin( imageSteps[stepNum].gameObject, timeFade, 1f );
 	}
 
 	public void SetHowToWindow(int stepNum)
 	{
+		nowStep = stepNum;
+		foreach( KeyValuePair<int, UISprite> imageStep in imageSteps )
+		{
+			imageStep.Value.gameObject.SetActive( imageStep.Key == stepNum );
+			imageStep.Value.alpha = 1f;
+		}
 	}
 
 	public void OnClickBtnHowToWindow()
 	{
+		if( nowStep < MaxStep )
+			ChangeStep( nowStep + 1 );
 	}
 
 	public void OnClickBtnStep1()
 	{
+		ChangeStep( 1 );
 	}
 	
 	public void OnClickBtnStep2()
 	{
+		ChangeStep( 2 );
 	}
 	
 	public void OnClickBtnStep3()
 	{
+		ChangeStep( 3 );
 	}
 
 	public void OnClickBtnStep4()
 	{
+		ChangeStep( 4 );
 	}
 
 	public void OnClickBtnStep5()
 	{
+		ChangeStep( 5 );
 	}
 
 	public void OnClickBtnStep6()
 	{
+		ChangeStep( 6 );
 	}
 }

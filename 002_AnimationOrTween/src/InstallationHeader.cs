@@ -52,15 +52,30 @@ public class InstallationHeader : MonoBehaviour {
 	/// Inits the header button.
 	/// </summary>
 	/// <param name="lastLoadLevelName">Last load level name.</param>
-	public static void PreInitializeHeaderButton( string lastLoadLevelName ) { }
+	public static void PreInitializeHeaderButton( string lastLoadLevelName ) {
+		installationHeader.InitializeHeaderButton( lastLoadLevelName );
+	}
 
 	/// <summary>
 	/// Takes the name of the last loaded level, so the buttons can be set up for the screen being
 	/// left.
 	/// </summary>
-	public void InitializeHeaderButton( string lastLoadLevelName ) { }
+	public void InitializeHeaderButton( string lastLoadLevelName ) {
+		// 離れた画面のボタンは戻り、表示中の画面のボタンは押せない
+		imageButtonHeaderStage.isEnabled = Application.loadedLevelName != AppConst.SceneNameFusumaList;
+		imageButtonHeaderBook.isEnabled = Application.loadedLevelName != AppConst.SceneNameBook;
+		imageButtonHeaderHelp.isEnabled = Application.loadedLevelName != AppConst.SceneNameHelp;
+	}
 
-	public static void RedisplayImageNew() { }
+	// 図鑑に未確認のおじさんがいればNEWを出す
+	public static void RedisplayImageNew() {
+		bool isNew = false;
+		foreach( CatchData catchData in DataManager.Instance.catchDataList )
+			isNew |= catchData.isUnlocked && catchData.isNew;
+		SetDisplayImageNew( isNew );
+	}
 
-	public static void SetDisplayImageNew( bool enabled ) { }
+	public static void SetDisplayImageNew( bool enabled ) {
+		imageNew.gameObject.SetActive( enabled );
+	}
 }
