@@ -95,9 +95,8 @@ public class TutorialManager : MonoBehaviour {
 		{ Tutorial.SelectRoomFusumaList3, "FusumaList/Fusuma1" },
 		{ Tutorial.SelectFoodRoom1, "Room/BtnFood" },
 		{ Tutorial.SelectFoodRoom3, "Room/PanelFood/BtnFoodFreeM" },
-		{ Tutorial.SelectFoodRoom4, "CommonPermanent/Dialog/BtnDialogYes" },
+		{ Tutorial.SelectFoodRoom4, "CommonPermanent/Dialog/DialogWindow/BtnDialogYes" },
 		{ Tutorial.CatchRoom6, "CommonPermanent/Header/BtnBook" },
-		{ Tutorial.DetailBook1, "Book/Ojisan1" },
 		{ Tutorial.DetailBook2, "CommonPermanent/Header/BtnStage" },
 		{ Tutorial.FusumaList2Start, "FusumaList/Fusuma1" },
 	};
@@ -178,6 +177,7 @@ public class TutorialManager : MonoBehaviour {
 		_instance.StopAllCoroutines();
 		_instance._isClickableMessage = false;
 		SetEnableArrowAll( false );
+		SetEnableTextIcon( false );
 		SetEnableMessage( false );
 		EnableAllUI();
 	}
@@ -476,7 +476,15 @@ public class TutorialManager : MonoBehaviour {
 	// おじさんの成長
 	public void ShowTutorialRoom1() { this.ShowStep(); }
 	// 図鑑再出現
-	public void ShowTutorialBook1() { this.ShowStep(); }
+	public void ShowTutorialBook1() {
+		this.ShowStep();
+		// 図鑑のおじさんを押せるようにする
+		if( DataManager.Instance.tutorialStep == (int)Tutorial.DetailBook1 ) {
+			for( int i = 1; i <= BookScene.PageOjisanNum; i++ ) {
+				SetEnableUI( GameObject.Find( "Book/Ojisan" + i ) );
+			}
+		}
+	}
 	// おじさん図鑑→食材表→戻るボタン→ふすまリスト→使い方共有か褒める
 	public void ShowTutorialFusumaList2() { this.ShowStep(); }
 	//　4体以上食べるとB1つまむようになる
