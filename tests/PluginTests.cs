@@ -1,0 +1,21 @@
+// J18 plugins: analytics paths tracked where they happen, the ad banner shown.
+using System.Text.RegularExpressions;
+using Xunit;
+
+public class PluginTests
+{
+	[Fact]
+	public void StartTitleAndHeaderAreTrackedOnceAndBannerShows()
+	{
+		string save = HostRun.NewSave();
+		string first = HostRun.Run(save, "wait 6", "key A", "wait 2", "send CommonPermanent/Header OnClickBtnHelp", "wait 2", "quit");
+		foreach (string path in new[] { GAEvent.Event.FirstTimeStarting, GAEvent.Event.Starting, GAEvent.Button.Title.Start, GAEvent.Button.Header.Help })
+			Assert.Single(Regex.Matches(first, "TrackPageView " + path + "\n"));
+		Assert.Contains("[banner] shown", first);
+		Assert.EndsWith("GoogleAnalytics.StopSession\n", first);
+
+		string second = HostRun.Run(save, "quit");
+		Assert.DoesNotContain(GAEvent.Event.FirstTimeStarting, second);
+		Assert.Contains(GAEvent.Event.Starting, second);
+	}
+}
