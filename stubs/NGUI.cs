@@ -112,6 +112,8 @@ public class UIDraggablePanel : MonoBehaviour
 {
 	public Vector3 scale = new Vector3(1, 0, 0);
 	public void ResetPosition() { }
+	/// <summary>A drag moves the panel along the axes of scale.</summary>
+	void OnDrag(Vector2 delta) { transform.localPosition += Vector3.Scale(new Vector3(delta.x, delta.y, 0), scale); }
 }
 
 /// <summary>Lays its active children in a row (or column) cellWidth/cellHeight apart.</summary>

@@ -10,6 +10,7 @@ public class FusumaListScene : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
+		InitializeFusumaList();
 	}
 	
 	// Update is called once per frame
@@ -19,5 +20,7 @@ public class FusumaListScene : MonoBehaviour
 
 	public void InitializeFusumaList()
 	{
+		// 襖3枚ずつのページを1ページ幅ずつ並べる
+		grid.GetComponent<UIGrid>().Reposition();
 	}
 }

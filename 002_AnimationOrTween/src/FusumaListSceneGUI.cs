@@ -127,19 +127,49 @@ public class FusumaListSceneGUI : MonoBehaviour
 	// Use this for initialization
 	void Awake()
 	{
+		// 襖をRoomID順に、1ページ3枚ずつ対応させる
+		Transform[] pages = { page0, page1, page2 };
+		dictRoomFusuma = new Dictionary<RoomData.RoomID, Transform>();
+		for (int i = 0; i < AppConst.MaxRoom; i++)
+			dictRoomFusuma.Add((RoomData.RoomID)(i + 1), pages[i / 3].GetChild(i % 3));
+		onFinished = () => { isRepositionNow = false; };
 	}
 
 	void Start ()
 	{
+		InitializeRoomProgress();
+		// プレミアムページ（7..9）は6部屋目を開けると選べる
+		SetPremiumPageEnabled(DataManager.Instance.roomDataList[(int)RoomData.RoomID.ojisan06 - 1].isUnlocked);
+		TurnPage(displayPageNum, false);
 	}
 	
 	// Update is called once per frame
 	void Update ()
 	{
+		if (isRepositionNow)
+			return;
+
+		// ページの中心からのずれ
+		float diffX = scrollPage.localPosition.x - (scrollPageDefaultX - displayPageNum * gridCellWidth);
+		if (Mathf.Abs(diffX) <= allowedCenterPageX) {
+			lastCheckXScrollPage = Time.time;
+			return;
+		}
+		if (Time.time - lastCheckXScrollPage < waitCheckXScrollPage)
+			return;
+
+		// 小さなずれは元のページへ戻す
+		int targetPage = displayPageNum;
+		if (diffX < -magnitudeCheckXScrollPage)
+			targetPage++;
+		else if (diffX > magnitudeCheckXScrollPage)
+			targetPage--;
+		TurnPage(Mathf.Clamp(targetPage, 0, fusumaListPageNum - 1));
 	}
 
 	void OnFinishedShrinkScene()
 	{
+		isZoomFusuma = false;
 	}
 
 	public void InitializeDialog()
@@ -148,10 +178,18 @@ public class FusumaListSceneGUI : MonoBehaviour
 
 	public void CloseDialog()
 	{
+		DialogManager.CloseDialog();
+		nowDialogType = DialogType.None;
+		nowDialogRoomID = RoomData.RoomID.none;
 	}
 
 	public void OpenDialog()
 	{
+		DialogManager.OpenDialog();
+		DialogManager.SetInfoFoodEnable(false);
+		DialogManager.SetReceiver(gameObject);
+		DialogManager.SetCallWhenClickYes(AppConst.MethodNameOnClickBtnDialogYes);
+		DialogManager.SetCallWhenClickOK(AppConst.MethodNameOnClickBtnDialogOK);
 	}
 
 	public void DisableBtnDialog()
@@ -168,6 +206,22 @@ public class FusumaListSceneGUI : MonoBehaviour
 
 	public void InitializeRoomProgress()
 	{
+		foreach (RoomData room in DataManager.Instance.roomDataList) {
+			Transform fusuma = dictRoomFusuma[room.roomID];
+
+			// 捕まえた種類の数（6種類中）
+			GameObject progress = (GameObject)Instantiate(progressFood.gameObject);
+			progress.transform.parent = fusuma;
+			progress.transform.localPosition = new Vector3(progressFoodPosiX, progressFoodPosiY, 0f);
+			progress.SetActive(true);
+			progress.GetComponent<UISprite>().fillAmount = (float)room.CaughtKindCount() / RoomData.OjisanKindCount;
+
+			GameObject mcbUnlock = (GameObject)Instantiate(tMcbUnlock.gameObject);
+			mcbUnlock.transform.parent = fusuma;
+			mcbUnlock.transform.localPosition = new Vector3(mcbUnlockPosiX, mcbUnlockPosiY, 0f);
+			mcbUnlock.SetActive(true);
+			mcbUnlock.GetComponent<MovieClipBehaviour>().GotoAndPlay(room.isUnlocked ? MovieLabelUnlockEnd : MovieLabelUnlockLock);
+		}
 	}
 
 	/// <summary>
@@ -175,6 +229,24 @@ public class FusumaListSceneGUI : MonoBehaviour
 	/// </summary>
 	public void ChangeSceneRoom(RoomData.RoomID targetRoomID)
 	{
+		AudioManager.PlaySe(AudioManager.SE.SelectRoomClappers);
+		DataManager.Instance.selectedRoomID = targetRoomID;
+		DataManager.Instance.SaveData();
+		AppManager.ChangeScene(AppConst.SceneNameRoom);
+	}
+
+	private void OnClickFusuma(RoomData.RoomID rID)
+	{
+		if (isZoomFusuma)
+			return;
+		if (!DataManager.Instance.roomDataList[(int)rID - 1].isUnlocked) {
+			OpenDialogUnlock(rID);
+			return;
+		}
+		_twScaleFusuma = dictRoomFusuma[rID].GetComponent<TweenScale>();
+		_twPosiFusuma = dictRoomFusuma[rID].GetComponent<TweenPosition>();
+		OpenScaleWindow();
+		_twScaleFusuma.onFinished = (tween) => ChangeSceneRoom(rID);
 	}
 
 	/// <summary>
@@ -182,38 +254,47 @@ public class FusumaListSceneGUI : MonoBehaviour
 	/// </summary>
 	public void OnClickFusuma1()
 	{
+		OnClickFusuma(RoomData.RoomID.ojisan01);
 	}
 
 	public void OnClickFusuma2()
 	{
+		OnClickFusuma(RoomData.RoomID.ojisan02);
 	}
 
 	public void OnClickFusuma3()
 	{
+		OnClickFusuma(RoomData.RoomID.ojisan03);
 	}
 
 	public void OnClickFusuma4()
 	{
+		OnClickFusuma(RoomData.RoomID.ojisan04);
 	}
 
 	public void OnClickFusuma5()
 	{
+		OnClickFusuma(RoomData.RoomID.ojisan05);
 	}
 
 	public void OnClickFusuma6()
 	{
+		OnClickFusuma(RoomData.RoomID.ojisan06);
 	}
 
 	public void OnClickFusuma7()
 	{
+		OnClickFusuma(RoomData.RoomID.ojisan07);
 	}
 
 	public void OnClickFusuma8()
 	{
+		OnClickFusuma(RoomData.RoomID.ojisan08);
 	}
 
 	public void OnClickFusuma9()
 	{
+		OnClickFusuma(RoomData.RoomID.ojisan09);
 	}
 
 	/// <summary>
@@ -222,42 +303,97 @@ public class FusumaListSceneGUI : MonoBehaviour
 	/// </summary>
 	public void TurnPage(int targetPage, bool isAnimation = true)
 	{
+		if (targetPage != displayPageNum)
+			AudioManager.PlaySe(AudioManager.SE.TurnPage);
+		displayPageNum = targetPage;
+		isRepositionNow = true;
+		Vector3 posi = scrollPage.localPosition;
+		SpringPanel.Begin(scrollPage.gameObject, new Vector3(scrollPageDefaultX - targetPage * gridCellWidth, posi.y, posi.z),
+			isAnimation ? scrollSpringStrength : scrollSpringNonAnimation).onFinished = onFinished;
+		RedisplayPageInfo();
 	}
 
 	public void RedisplayPageInfo()
 	{
+		btnPreviousPage.gameObject.SetActive(displayPageNum > 0);
+		btnNextPage.gameObject.SetActive(displayPageNum < fusumaListPageNum - 1);
 	}
 
 	public void OnClickBtnPreviousPage()
 	{
+		TurnPage(displayPageNum - 1);
 	}
 
 	public void OnClickBtnNextPage()
 	{
+		TurnPage(displayPageNum + 1);
 	}
 
 	public void OpenDialogUnlock(RoomData.RoomID rID)
 	{
+		int unlockPoint = DataManager.Instance.roomDataList[(int)rID - 1].unlockPoint;
+		nowDialogRoomID = rID;
+		OpenDialog();
+		if (LuvPowerManager.happyPoint < unlockPoint) {
+			nowDialogType = DialogType.ConditionUnlockFusuma;
+			DialogManager.SetText("この襖を開けるには\nハッピーポイントが" + unlockPoint + "必要よ。\nあと" + (unlockPoint - LuvPowerManager.happyPoint) + "ね！");
+			DialogManager.EnableBtnDialogOK();
+		} else {
+			nowDialogType = DialogType.ConfirmUnlockFusuma;
+			DialogManager.SetText("ハッピーポイントを" + unlockPoint + "使って\nこの襖を開けますか？");
+			DialogManager.EnableBtnDialogYesNo();
+		}
 	}
 
 	public void OnClickBtnDialogOK()
 	{
+		CloseDialog();
 	}
 
 	public void OnClickBtnDialogNo()
 	{
+		CloseDialog();
 	}
 
 	public void OnClickBtnDialogYes()
 	{
+		RoomData room = DataManager.Instance.roomDataList[(int)nowDialogRoomID - 1];
+		LuvPowerManager.happyPoint -= room.unlockPoint;
+		room.isUnlocked = true;
+		GUIHeaderManager.RedisplayPoint();
+		DataManager.Instance.SaveData();
+
+		GoogleAnalytics.TrackPageView(GAEvent.Event.UnlockFusuma);
+		if (room.roomID >= RoomData.RoomID.ojisan07)
+			GoogleAnalytics.TrackPageView(GAEvent.Event.UnlockPremium);
+		if (room.roomID == RoomData.RoomID.ojisan06)
+			SetPremiumPageEnabled(true);
+
+		dictRoomFusuma[room.roomID].GetComponentInChildren<MovieClipBehaviour>().GotoAndPlay(MovieLabelUnlockUnLock);
+		CloseDialog();
 	}
 
 	public void SetPremiumPageEnabled(bool isEnabled)
 	{
+		page2.GetComponent<NGUIChildDisable>().SetDisable(!isEnabled);
 	}
 
 	public void OpenScaleWindow()
 	{
+		isZoomFusuma = true;
+		AudioManager.PlaySe(AudioManager.SE.SelectRoomBell);
+		GoogleAnalytics.TrackPageView(GAEvent.Fusuma.Open.OpenFusuma);
+
+		// 手前に出して画面いっぱいに拡大する
+		_twScaleFusuma.GetComponent<UIWidget>().depth = ZoomFusumaDepth;
+		_twScaleFusuma.from = _twScaleFusuma.transform.localScale;
+		_twScaleFusuma.to = new Vector3(ZoomFusumaScaleX, ZoomFusumaScaleY, 1f);
+		_twPosiFusuma.from = _twPosiFusuma.transform.localPosition;
+		_twPosiFusuma.to = new Vector3(ZoomFusumaPosiX, ZoomFusumaPosiY, ZoomFusumaPosiZ);
+		_twScaleFusuma.Play(true);
+		_twScaleFusuma.Reset();
+		_twPosiFusuma.Play(true);
+		_twPosiFusuma.Reset();
 	}
 
 	/// <summary>
@@ -265,5 +401,11 @@ public class FusumaListSceneGUI : MonoBehaviour
 	/// </summary>
 	public void CloseScaleWindow(System.Action action)
 	{
+		_twScaleFusuma.onFinished = (tween) => {
+			OnFinishedShrinkScene();
+			action();
+		};
+		_twScaleFusuma.Play(false);
+		_twPosiFusuma.Play(false);
 	}
 }
