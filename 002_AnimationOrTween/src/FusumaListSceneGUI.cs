@@ -187,9 +187,8 @@ public class FusumaListSceneGUI : MonoBehaviour
 	{
 		DialogManager.OpenDialog();
 		DialogManager.SetInfoFoodEnable(false);
+		DialogManager.Initialize();
 		DialogManager.SetReceiver(gameObject);
-		DialogManager.SetCallWhenClickYes(AppConst.MethodNameOnClickBtnDialogYes);
-		DialogManager.SetCallWhenClickOK(AppConst.MethodNameOnClickBtnDialogOK);
 	}
 
 	public void DisableBtnDialog()
@@ -235,7 +234,7 @@ public class FusumaListSceneGUI : MonoBehaviour
 		AppManager.ChangeScene(AppConst.SceneNameRoom);
 	}
 
-	private void OnClickFusuma(RoomData.RoomID rID)
+	private void SelectFusuma(RoomData.RoomID rID)
 	{
 		if (isZoomFusuma)
 			return;
@@ -254,47 +253,47 @@ public class FusumaListSceneGUI : MonoBehaviour
 	/// </summary>
 	public void OnClickFusuma1()
 	{
-		OnClickFusuma(RoomData.RoomID.ojisan01);
+		SelectFusuma(RoomData.RoomID.ojisan01);
 	}
 
 	public void OnClickFusuma2()
 	{
-		OnClickFusuma(RoomData.RoomID.ojisan02);
+		SelectFusuma(RoomData.RoomID.ojisan02);
 	}
 
 	public void OnClickFusuma3()
 	{
-		OnClickFusuma(RoomData.RoomID.ojisan03);
+		SelectFusuma(RoomData.RoomID.ojisan03);
 	}
 
 	public void OnClickFusuma4()
 	{
-		OnClickFusuma(RoomData.RoomID.ojisan04);
+		SelectFusuma(RoomData.RoomID.ojisan04);
 	}
 
 	public void OnClickFusuma5()
 	{
-		OnClickFusuma(RoomData.RoomID.ojisan05);
+		SelectFusuma(RoomData.RoomID.ojisan05);
 	}
 
 	public void OnClickFusuma6()
 	{
-		OnClickFusuma(RoomData.RoomID.ojisan06);
+		SelectFusuma(RoomData.RoomID.ojisan06);
 	}
 
 	public void OnClickFusuma7()
 	{
-		OnClickFusuma(RoomData.RoomID.ojisan07);
+		SelectFusuma(RoomData.RoomID.ojisan07);
 	}
 
 	public void OnClickFusuma8()
 	{
-		OnClickFusuma(RoomData.RoomID.ojisan08);
+		SelectFusuma(RoomData.RoomID.ojisan08);
 	}
 
 	public void OnClickFusuma9()
 	{
-		OnClickFusuma(RoomData.RoomID.ojisan09);
+		SelectFusuma(RoomData.RoomID.ojisan09);
 	}
 
 	/// <summary>
