@@ -244,6 +244,7 @@ public class FusumaListSceneGUI : MonoBehaviour
 		}
 		_twScaleFusuma = dictRoomFusuma[rID].GetComponent<TweenScale>();
 		_twPosiFusuma = dictRoomFusuma[rID].GetComponent<TweenPosition>();
+		TutorialManager.NextStepTutorialByEvent(TutorialManager.Event.FusumaPlant);
 		OpenScaleWindow();
 		_twScaleFusuma.onFinished = (tween) => ChangeSceneRoom(rID);
 	}

@@ -91,14 +91,14 @@ public class TutorialManager : MonoBehaviour {
 
 	// ステップが指す（イベント待ちなら押せるようにする）UIのパス
 	private static readonly Dictionary<Tutorial, string> TargetPaths = new Dictionary<Tutorial, string> {
-		{ Tutorial.SelectRoomFusumaList2, "FusumaList/Fusuma1" },
-		{ Tutorial.SelectRoomFusumaList3, "FusumaList/Fusuma1" },
+		{ Tutorial.SelectRoomFusumaList2, "FusumaList/ScrollPage/Grid/Page0/Fusuma1" },
+		{ Tutorial.SelectRoomFusumaList3, "FusumaList/ScrollPage/Grid/Page0/Fusuma1" },
 		{ Tutorial.SelectFoodRoom1, "Room/BtnFood" },
 		{ Tutorial.SelectFoodRoom3, "Room/PanelFood/BtnFoodFreeM" },
 		{ Tutorial.SelectFoodRoom4, "CommonPermanent/Dialog/DialogWindow/BtnDialogYes" },
 		{ Tutorial.CatchRoom6, "CommonPermanent/Header/BtnBook" },
 		{ Tutorial.DetailBook2, "CommonPermanent/Header/BtnStage" },
-		{ Tutorial.FusumaList2Start, "FusumaList/Fusuma1" },
+		{ Tutorial.FusumaList2Start, "FusumaList/ScrollPage/Grid/Page0/Fusuma1" },
 	};
 
 	// メッセージウィンドウが押せるようになったか１F RPCの前に消えるため
