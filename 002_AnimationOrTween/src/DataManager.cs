@@ -101,8 +101,14 @@ public class DataManager {
 
 	#region API
 
-	// 部屋の背景は RoomScene が設定する
+	// 部屋の絵（Roomシーンのみ）
 	public void SetBackground() {
+		if( AppScene.CurrentScene != AppScene.Scene.Room ) return;
+		RoomScene roomScene = GameObject.Find( AppConst.SceneNameRoom ).GetComponent<RoomScene>();
+		string room = ( (int)selectedRoomID ).ToString( "00" );
+		roomScene.roomBG.spriteName = "room_bg" + room;
+		roomScene.fusumaLeftBG.spriteName = "fusuma_left" + room;
+		roomScene.fusumaRightBG.spriteName = "fusuma_right" + room;
 	} // end SetBackground
 
 	public void SetLastSleepDate( DateTime date ) {

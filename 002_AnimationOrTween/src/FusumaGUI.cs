@@ -64,6 +64,16 @@ public class FusumaGUI : MonoBehaviour {
 	/// </summary>
 	/// <param name="delta">Delta.</param>
 	public void OnDrag (Vector2 delta){
+		isDragFusumaRight = isFusumaRight;
+
+		// 引いた襖の開き具合（閉じた0からfusumaOpenXまで）に、両方の襖を合わせる
+		Transform fusuma = isDragFusumaRight ? fusumaRight : fusumaLeft;
+		fusumaOpenPercentage = Mathf.Clamp((fusuma.localPosition.x + delta.x) / fusumaOpenX * 100f, 0f, 100f);
+		foreach (Transform t in new Transform[] { fusumaLeft, fusumaRight }) {
+			FusumaGUI fusumaGUI = t.GetComponent<FusumaGUI>();
+			fusumaGUI.fusumaOpenPercentage = fusumaOpenPercentage;
+			t.localPosition = new Vector3(fusumaGUI.fusumaOpenX * fusumaOpenPercentage / 100f, t.localPosition.y, t.localPosition.z);
+		}
 	}
 
 	#endregion NGUI制御

@@ -6,6 +6,7 @@ using UnityEngine;
 public class HiddenItemBehaviour : MonoBehaviour
 {
 	public bool isHiddenItem;							// おじさんが隠れられるアイテムかどうか
+	public RoomScene roomScene;
 
 	void Awake()
 	{
@@ -24,5 +25,14 @@ public class HiddenItemBehaviour : MonoBehaviour
 	/// </summary>
 	public void SetIsHiddenItem(bool isHidden)
 	{
+		// 変わった時だけZを入れ替える
+		if (isHiddenItem == isHidden)
+			return;
+
+		isHiddenItem = isHidden;
+		if (isHidden)
+			roomScene.SetHiddenItemZ(GetComponent<MovieClipBehaviour>());
+		else
+			roomScene.SetNotHiddenItemZ(GetComponent<MovieClipBehaviour>());
 	}
 }

@@ -137,8 +137,8 @@ public partial class OjisanBehaviour : MonoBehaviour
 		// keep the value set in Awake.
 		health = 
 			( (ojisanID >= AppConst.OjisanFirstID + AppConst.MaxOjisanOmikujiID) ? AppConst.OjisanRareHealth : health);
-		// roomOjisanID is 1-based.
-		int rate = (DataManager.Instance.roomDataList[roomOjisanID - 1].isRare? 4 : 6);
+		// The chosen room's rarity.
+		int rate = (DataManager.Instance.roomData.isRare? 4 : 6);
 		// Integer Range excludes its max: 0..4 in a normal room, 0..2 in a rare one.
 		int randam = UnityEngine.Random.Range(0, rate - 1);
 		// Normal room: 0 is fast, 1-2 normal, 3-4 slow (1/5, 2/5, 2/5). Rare room: 0 fast, 1
@@ -428,7 +428,7 @@ public partial class OjisanBehaviour : MonoBehaviour
 
 		// This call gets the count from before the increment below.
 		DataManager.Instance.UpdateBookUnlockFlagByObasan((ObasanData.ObasanID)ojisanID - 3, 
-		                                                  DataManager.Instance.roomDataList[roomOjisanID - 1].isRare, 
+		                                                  DataManager.Instance.roomData.isRare, 
 		                                                  catchData.count);
 
 		DataManager.Instance.catchDataList[(ObasanData.ObasanID)ojisanID - ObasanData.ObasanID.Obasan_9].count++;

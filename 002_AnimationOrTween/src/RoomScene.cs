@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 using System.Collections.Generic;
 
 /// <summary>
@@ -24,6 +25,9 @@ public class RoomScene : MonoBehaviour
 	public const string CoroutineObasanGenerator		= "ObasanGenerator";		// おばさん生成更新のコルーチンキー
 	
 	public const float WaitCheckFusuma					= 0.2f;						// 襖の状態を監視する間隔
+
+	public const float OjisanInterval					= 10.0f;					// おじさん生成の基本間隔（秒）
+	public const float ObasanInterval					= 60.0f;					// 襖が開いていた累積時間がこれを超えるとおばさんが出る
 
 	public const string MovieLabelFoodOpen				= "open";
 	public const string MovieLabelFoodClose				= "close";
@@ -257,6 +261,14 @@ public class RoomScene : MonoBehaviour
 	/// </summary>
 	public Dictionary<int, OjisanBehaviour> ojisanDatas = new Dictionary<int, OjisanBehaviour>();
 	public Dictionary<int, ObasanBehaviour> obasanDatas = new Dictionary<int, ObasanBehaviour>();
+
+	private long _startTimestamp;							// シーン開始時の時刻（Time.timeを引いたもの）
+	private float _fusumaOpenedTime;						// 襖の開いている時間を数え始めた時間
+
+	/// <summary>
+	/// The current time in Unix seconds: the clock at scene start plus the game time since.
+	/// </summary>
+	public long NowTimestamp { get { return _startTimestamp + (long)Time.time; } }
 	
 	// initialize
 	void Awake()
@@ -265,15 +277,66 @@ public class RoomScene : MonoBehaviour
 
 	void Start ()
 	{
+		// 選択中の部屋
+		roomID = DataManager.Instance.selectedRoomID;
+		RoomData roomData = DataManager.Instance.roomData;
+		// point: この入室で得たハッピーポイント、totalPoint: 入室時のハッピーポイント
+		roomData.point = 0;
+		roomData.totalPoint = DataManager.Instance.Point;
+		_startTimestamp = System.DateTimeOffset.Now.ToUnixTimeSeconds() - (long)Time.time;
+		AppManager.Instance.state = AppManager.State.Start;
+		isFusumaFullyClose = true;
+		elapsedFusumaOpened = roomData.elapsedFusumaOpened;
+		for (int i = 0; i < AppConst.StatusRoomOjisanCountLebel3; i++)
+			roomOjisanList.Add(new RoomOjisan());
+
+		InitializeGrid();
+		InitializeGridNums();
+		InitializeRoomItem();
+		InitializeMCBItem();
+		InitializeRoomOjisan();
+		InitializeFood();
+		CalcObasanNotGenerateTime();
+		StartCoroutine(CheckFusumaLoop());
 	}
 	
 	// Update is called once per frame
 	void Update ()
 	{
+		// タップでおじさんを捕まえる
+		if (Input.GetMouseButtonDown(0))
+			CheckCatchOjisan(Input.mousePosition, true);
+	}
+
+	// 襖が開いている間に寝ていた時間の分もおじさんが生まれる
+	void OnApplicationPause(bool pauseStatus)
+	{
+		if (!pauseStatus && !isFusumaFullyClose)
+			nextOjisanTimestamp -= System.DateTimeOffset.Now.ToUnixTimeSeconds() - new System.DateTimeOffset(DataManager.Instance.lastSleepDate).ToUnixTimeSeconds();
+	}
+
+	IEnumerator CheckFusumaLoop()
+	{
+		while (true)
+		{
+			CheckFusuma();
+			yield return new WaitForSeconds(WaitCheckFusuma);
+		}
 	}
 
 	public void InitializeGrid()
 	{
+		// 1マスの幅と高さ、その半分（マスの中心）
+		splitValX = (MaxX - MinX) / GridSplitX;
+		splitAddValX = splitValX * 0.5f;
+		splitValY = (MaxY - MinY) / GridSplitY;
+		splitAddValY = splitValY * 0.5f;
+	}
+
+	// マス番号の中心の座標
+	public Vector3 GridPosition(int gridNum)
+	{
+		return new Vector3(MinX + splitValX * (gridNum % GridSplitX) + splitAddValX, MinY + splitValY * (gridNum / GridSplitX) + splitAddValY, 0f);
 	}
 
 	/// <summary>
@@ -281,30 +344,79 @@ public class RoomScene : MonoBehaviour
 	/// </summary>
 	public void CheckHidden()
 	{
+		// おじさんが近くに居るアイテムは手前に出して隠す
+		foreach (HiddenItemBehaviour item in roomItem.GetComponentsInChildren<HiddenItemBehaviour>())
+		{
+			bool isHidden = false;
+			foreach (OjisanBehaviour ojisanBehaviour in ojisanDatas.Values)
+				isHidden |= Vector3.Distance((Vector2)ojisanBehaviour.transform.position, (Vector2)item.transform.position) < DistanceHiddenGrid;
+			item.SetIsHiddenItem(isHidden);
+		}
 	}
 
 	public void InitializeGridNums()
 	{
+		foodGridNums = PickGridNums(DistanceFoodGrid);
+		foodInsideGridNums = PickGridNums(DistanceFoodInsideGrid);
+		hiddenGridNums = PickGridNums(DistanceHiddenGrid);
+		// 隠れ用以外のマスは空き
+		openGridNums = new List<int>();
+		for (int i = 0; i < maxGrid; i++)
+			if (!hiddenGridNums.Contains(i))
+				openGridNums.Add(i);
+	}
+
+	// 互いにdistance以上離れたマスを無作為に選ぶ
+	List<int> PickGridNums(float distance)
+	{
+		List<int> gridNums = new List<int>();
+		for (int i = 0; i < maxGrid; i++)
+		{
+			int gridNum = UnityEngine.Random.Range(0, maxGrid);
+			if (gridNums.TrueForAll(num => Vector3.Distance(GridPosition(num), GridPosition(gridNum)) >= distance))
+				gridNums.Add(gridNum);
+		}
+		return gridNums;
 	}
 
 	public void InitializeMCBItem()
 	{
+		foreach (MovieClipBehaviour movie in gridFusumaLeft.GetComponentsInChildren<MovieClipBehaviour>(true))
+		{
+			SetEnabled(movie, true);
+			SetParentXLeft(movie);
+			SetNotHiddenItemZ(movie);
+		}
+		foreach (MovieClipBehaviour movie in gridFusumaRight.GetComponentsInChildren<MovieClipBehaviour>(true))
+		{
+			SetEnabled(movie, true);
+			SetParentXRight(movie);
+			SetNotHiddenItemZ(movie);
+		}
 	}
 
 	public void SetEnabled(MovieClipBehaviour movie, bool enabled)
 	{
+		movie.gameObject.SetActive(enabled);
 	}
 
+	// 左の襖のアイテムは部屋の左半分に置く
 	public void SetParentXLeft(MovieClipBehaviour movie)
 	{
+		movie.parent.localPosition = new Vector3(-Mathf.Abs(movie.parent.localPosition.x), movie.parent.localPosition.y, movie.parent.localPosition.z);
 	}
 
 	public void SetParentXRight(MovieClipBehaviour movie)
 	{
+		movie.parent.localPosition = new Vector3(Mathf.Abs(movie.parent.localPosition.x), movie.parent.localPosition.y, movie.parent.localPosition.z);
 	}
 
 	public void InitializeRoomItem()
 	{
+		// 隠れられるアイテムを隠れ用のマス（おじさんの動ける範囲）に置く
+		HiddenItemBehaviour[] items = roomItem.GetComponentsInChildren<HiddenItemBehaviour>(true);
+		for (int i = 0; i < items.Length && i < MaxRoomItem; i++)
+			items[i].transform.parent.localPosition = GridPosition(hiddenGridNums[i]) * RateGridRandomMovable;
 	}
 
 	//　おじさんが隠れられるアイテムのZ軸の位置を考慮してセット
@@ -376,14 +488,61 @@ public class RoomScene : MonoBehaviour
 	/// </summary>
 	public void CheckCatchOjisan(Vector3 mousePosi, bool isTouchBegan = false)
 	{
+		// 捕獲の演出中は叩けない
+		if (AppManager.Instance.state != AppManager.State.Start)
+			return;
+
+		Ray ray = Camera.main.ScreenPointToRay(mousePosi);
+		mousePosiZ = ray.origin.z;
+		RaycastHit hit;
+		if (!Physics.Raycast(ray, out hit, laycastDistance))
+			return;
+
+		ObasanBehaviour obasanBehaviour = hit.collider.GetComponent<ObasanBehaviour>();
+		if (obasanBehaviour != null)
+		{
+			CheckAndAttackObasan(obasanBehaviour);
+			return;
+		}
+
+		OjisanBehaviour ojisanBehaviour = hit.collider.GetComponent<OjisanBehaviour>();
+		if (ojisanBehaviour == null || ojisanBehaviour.isCaught)
+			return;
+
+		touchOjisanRootID = ojisanBehaviour.roomOjisanID;
+		ojisanBehaviour.health--;
+		AttackNotice(touchOjisanRootID);
+		if (ojisanBehaviour.health <= 0)
+			CaughtNotice(touchOjisanRootID);
+		touchOjisanRootID = -1;
 	}
 
 	public void CheckAndAttackObasan(ObasanBehaviour caughtObasanBehaviour)
 	{
+		if (caughtObasanBehaviour.isCaught)
+			return;
+
+		touchObasanID = caughtObasanBehaviour.roomOjisanID;
+		caughtObasanBehaviour.Attack();
+		if (caughtObasanBehaviour.health > 0)
+			return;
+
+		// 三回叩くと捕まる
+		this.caughtObasanBehaviour = caughtObasanBehaviour;
+		caughtObasanID = touchObasanID;
+		caughtObasanBehaviour.CatchObasan();
+		lastObasanTime = Time.time;
+		GoogleAnalytics.TrackPageView(GAEvent.ObasanCount.Get.ObasanFusuma);
+		DisableObasan(caughtObasanID);
 	}
 
 	public void InitializeRoomOjisan()
 	{
+		// 前回居たおじさんを出現演出なしで戻す
+		int[] presentOjisanIDs = DataManager.Instance.roomData.presentOjisanIDs;
+		for (int i = 0; i < presentOjisanIDs.Length; i++)
+			if (presentOjisanIDs[i] != 0)
+				CloneOjisan(i + 1, presentOjisanIDs[i], false);
 	}
 
 	public void InitializeFood()
@@ -392,26 +551,93 @@ public class RoomScene : MonoBehaviour
 
 	public void CaughtNotice(int ojisanID)
 	{
+		caughtOjisanID = ojisanID;
+		caughtOjisanBehaviour = ojisanDatas[ojisanID];
+		caughtOjisanBehaviour.isCaught = true;
+		caughtOjisanBehaviour.ChangeEffectByCase(caughtOjisanBehaviour.effectsCaught);
+
+		// 捕獲数と図鑑
+		CatchData catchData = DataManager.Instance.catchDataList[caughtOjisanBehaviour.ojisanID - 1];
+		catchData.count++;
+		catchData.Unlock();
+
+		// ハッピーポイントはコンボ数×ポイントアップ、キャッチポイントは1
+		CountCombo();
+		int pointUp = (comboCounter >= AppConst.PointUpComboCountLevel3) ? AppConst.PointUpComboLevel3 :
+			(comboCounter >= AppConst.PointUpComboCountLevel2) ? AppConst.PointUpComboLevel2 : 1;
+		RoomData roomData = DataManager.Instance.roomData;
+		roomData.point += comboCounter * pointUp;
+		DataManager.Instance.Point = DataManager.Instance.PointAdd(roomData.point, roomData.totalPoint);
+		LuvPowerManager.points = Mathf.Min(LuvPowerManager.points + 1, AppConst.MaxCatchPoint);
+		DataManager.Instance.SaveData();
+		GUIHeaderManager.RedisplayPoint();
+
+		AudioManager.PlaySe(AudioManager.SE.GetPoint);
+		GoogleAnalytics.TrackPageView(GAEvent.OjisanCount.Get.Ojisan);
+		TutorialManager.NextStepTutorialByEvent(TutorialManager.Event.CatchOjisan);
+
+		AllNoticeCaught();
+		// 浄化 → 退場（AppManager.stateが進む）
+		caughtOjisanBehaviour.StartCoroutine(OjisanBehaviour.CoroutineShakeLoop);
 	}
 
 	public void AllNoticeCaught()
 	{
+		foreach (OjisanBehaviour ojisanBehaviour in ojisanDatas.Values)
+			if (!ojisanBehaviour.isCaught)
+				ojisanBehaviour.CaughtOtherNotice();
 	}
 	public void AttackNotice(int ojisanID)
 	{
+		// 叩かれると驚いて動き直す
+		ojisanDatas[ojisanID].ChangeEffect(OjisanBehaviour.OjisanEffect.Shock);
+		ojisanDatas[ojisanID].ChangeAction(OjisanBehaviour.OjisanAction.Damage);
+		TutorialManager.NextStepTutorialByEvent(TutorialManager.Event.OjisanDetail);
 	}
 
 
 	public void CompleteRoomCheck()
 	{
+		// その種類の初めての捕獲で部屋の6種類がそろったらクリア
+		if (caughtOjisanBehaviour != null &&
+		    DataManager.Instance.catchDataList[caughtOjisanBehaviour.ojisanID - 1].count == 1 &&
+		    DataManager.Instance.roomData.CaughtKindCount() == RoomData.OjisanKindCount)
+			AppManager.ChangeScene(AppConst.SceneNameComplete);
 	}
 
 	public void CountCombo()
 	{
+		// ComboDurationTime以内に続けて捕まえるとコンボ
+		comboCounter = (comboCounter > 0 && Time.time - lastCatchTime <= AppConst.ComboDurationTime) ? comboCounter + 1 : 1;
+		lastCatchTime = Time.time;
+
+		if (comboCounter >= AppConst.LightComboCountLevel1)
+		{
+			MovieClipBehaviourUtil.Light light = (comboCounter >= AppConst.LightComboCountLevel3) ? AppConst.LightComboLevel3 :
+				(comboCounter >= AppConst.LightComboCountLevel2) ? AppConst.LightComboLevel2 : AppConst.LightComboLevel1;
+			ojisanLight.GetComponent<MovieClipBehaviour>().GotoAndPlay(light.ToString());
+		}
+
+		switch (comboCounter)
+		{
+		case AppConst.ComboVCCountLevel1: AudioManager.PlaySe(AppConst.ComboVCLevel1); break;
+		case AppConst.ComboVCCountLevel2: AudioManager.PlaySe(AppConst.ComboVCLevel2); break;
+		case AppConst.ComboVCCountLevel3: AudioManager.PlaySe(AppConst.ComboVCLevel3); break;
+		case AppConst.ComboVCCountLevel4: AudioManager.PlaySe(AppConst.ComboVCLevel4); break;
+		}
 	}
 
 	public void CheckFusuma()
 	{
+		// 開ききったと判定されるまで引いたら開く、開いた後に引き戻されたら閉じる
+		float percentage = fusumaGUI.fusumaOpenPercentage;
+		if (isFusumaFullyClose)
+		{
+			if (percentage >= fusumaCheckOpenPercentage)
+				OpenFusumaOnMove();
+		}
+		else if (!isAutoClose && percentage <= 100.0f - fusumaReClosePercentage)
+			CloseFusumaOnMove();
 	}
 
 	/// <summary>
@@ -419,6 +645,9 @@ public class RoomScene : MonoBehaviour
 	/// </summary>
 	public void CalcElapsedFusumaOpenedTimestamp()
 	{
+		elapsedFusumaOpened += Time.time - _fusumaOpenedTime;
+		_fusumaOpenedTime = Time.time;
+		DataManager.Instance.roomData.elapsedFusumaOpened = elapsedFusumaOpened;
 	}
 
 	/// <summary>
@@ -426,10 +655,56 @@ public class RoomScene : MonoBehaviour
 	/// </summary>
 	public void CalcObasanNotGenerateTime()
 	{
+		long today = new System.DateTimeOffset(System.DateTime.Today).ToUnixTimeSeconds();
+		todayObasanNotGenerateStartTime = today + GameConstant.TimeTodayObasanNotGenerateStart;
+		todayObasanNotGenerateEndTime = today + GameConstant.TimeTodayObasanNotGenerateEnd;
+		tomorrowObasanNotGenerateStartTime = today + GameConstant.TimeTomorrowObasanNotGenerateStart;
+		tomorrowObasanNotGenerateEndTime = today + GameConstant.TimeTomorrowObasanNotGenerateEnd;
+	}
+
+	public bool IsObasanNotGenerateTime(long timestamp)
+	{
+		return (timestamp >= todayObasanNotGenerateStartTime && timestamp < todayObasanNotGenerateEndTime) ||
+			(timestamp >= tomorrowObasanNotGenerateStartTime && timestamp < tomorrowObasanNotGenerateEndTime);
 	}
 
 	public void SetNextOjisanParameter(bool isInitialize = false)
 	{
+		// 間隔は基本間隔のOjisanIntervalTimes1..4倍のどれか（平均1倍）、初期化は今から数える
+		float[] intervalTimes = { AppConst.OjisanIntervalTimes1, AppConst.OjisanIntervalTimes2, AppConst.OjisanIntervalTimes3, AppConst.OjisanIntervalTimes4 };
+		long interval = (long)(OjisanInterval * intervalTimes[UnityEngine.Random.Range(0, AppConst.OjisanIntervalSplit)]);
+		nextOjisanTimestamp = (isInitialize ? NowTimestamp : nextOjisanTimestamp) + interval;
+		DataManager.Instance.roomData.nextOjisanTime = nextOjisanTimestamp;
+	}
+
+	IEnumerator OjisanGenerator()
+	{
+		while (true)
+		{
+			yield return new WaitForSeconds(WaitOjisanGenerator);
+			CalcElapsedFusumaOpenedTimestamp();
+			// 次の時刻を過ぎた分だけ生まれる。上限で生まれなければ今から数え直す
+			while (nextOjisanTimestamp <= NowTimestamp)
+			{
+				int count = ojisanDatas.Count;
+				GenerateOjisan();
+				SetNextOjisanParameter(ojisanDatas.Count == count);
+			}
+		}
+	}
+
+	IEnumerator ObasanGenerator()
+	{
+		while (true)
+		{
+			yield return new WaitForSeconds(WaitObasanGenerator);
+			// 襖が開いていた累積時間ごとにおばさんが出る
+			if (elapsedFusumaOpened >= ObasanInterval)
+			{
+				GenerateObasan(NowTimestamp);
+				ClearElapsedFusuma();
+			}
+		}
 	}
 
 	/// <summary>
@@ -438,22 +713,92 @@ public class RoomScene : MonoBehaviour
 	/// </summary>
 	public void GenerateOjisan(bool isBorn = true, int targetOjisanID = -1)
 	{
+		// 部屋のレベル（捕まえた種類の数）で居られる数が決まる
+		RoomData roomData = DataManager.Instance.roomData;
+		int kinds = roomData.CaughtKindCount();
+		int maxCount = (kinds < 3) ? AppConst.StatusRoomOjisanCountLebel1 :
+			(kinds < 5) ? AppConst.StatusRoomOjisanCountLebel2 : AppConst.StatusRoomOjisanCountLebel3;
+		if (ojisanDatas.Count >= maxCount)
+			return;
+
+		int ojisanID = targetOjisanID;
+		if (ojisanID == -1)
+		{
+			ojisanID = roomData.ojisanIDs[UnityEngine.Random.Range(0, RoomData.OjisanKindCount)];
+			// たくさん捕まえているとレア（部屋の最後の種類）の出る率が上がる
+			int catchCount = 0;
+			for (int i = 0; i < AppConst.MaxOjisanID; i++)
+				catchCount += DataManager.Instance.catchDataList[i].count;
+			int rareOdds = (catchCount >= AppConst.RareOddsUpCountLevel2) ? AppConst.RareOddsUpLevel2 :
+				(catchCount >= AppConst.RareOddsUpCountLevel1) ? AppConst.RareOddsUpLevel1 : 0;
+			if (UnityEngine.Random.Range(0, 100) < rareOdds)
+				ojisanID = roomData.ojisanIDs[RoomData.OjisanKindCount - 1];
+		}
+		CloneOjisan(roomOjisanList.FindIndex(roomOjisan => !roomOjisan.appear) + 1, ojisanID, isBorn);
 	}
 
 	public void GenerateObasan(long nextObasanTimestamp)
 	{
+		if (IsObasanNotGenerateTime(nextObasanTimestamp))
+			return;
+
+		// 姿の見えているおじさんのひとりにおばさんが出る
+		List<OjisanBehaviour> targets = new List<OjisanBehaviour>();
+		foreach (OjisanBehaviour ojisanBehaviour in ojisanDatas.Values)
+			if (!ojisanBehaviour.isCaught && !ojisanBehaviour.isObasan && ojisanBehaviour.GetComponent<UISprite>().enabled)
+				targets.Add(ojisanBehaviour);
+		if (targets.Count == 0)
+			return;
+
+		OjisanBehaviour target = targets[UnityEngine.Random.Range(0, targets.Count)];
+		CloneObasan(target.roomOjisanID, (ObasanData.ObasanID)target.ojisanID - 3);
 	}
 
 	public void ClearElapsedFusuma()
 	{
+		elapsedFusumaOpened = 0;
+		DataManager.Instance.roomData.elapsedFusumaOpened = 0;
 	}
 	
 	public void CloneOjisan(int roomOjisanID, int ojisanID, bool isBorn = true)
 	{
+		Transform clone = Instantiate(ojisan) as Transform;
+		clone.name = "Ojisan" + roomOjisanID;
+		clone.parent = ojisanRoot;
+		clone.localPosition = GridPosition(openGridNums[UnityEngine.Random.Range(0, openGridNums.Count)]) * RateGridRandomMovable;
+		clone.GetComponent<UISprite>().spriteName = "ojisan" + ojisanID.ToString("00");
+		clone.gameObject.SetActive(true);
+
+		OjisanBehaviour ojisanBehaviour = clone.GetComponent<OjisanBehaviour>();
+		ojisanBehaviour.poisiMin = new Vector3(MinX, MinY) * RateGridRandomMovable;
+		ojisanBehaviour.poisiMax = new Vector3(MaxX, MaxY) * RateGridRandomMovable;
+		ojisanBehaviour.Initialize(roomOjisanID, ojisanID, isBorn);
+		ojisanDatas[roomOjisanID] = ojisanBehaviour;
+		roomOjisanList[roomOjisanID - 1].appear = true;
+		DataManager.Instance.roomData.presentOjisanIDs[roomOjisanID - 1] = ojisanID;
+		DataManager.Instance.SaveData();
+
+		Debug.Log("CloneOjisan " + roomOjisanID + " " + ojisanID);
+		if (isBorn)
+			AudioManager.PlaySe(AudioManager.SE.Puff);
+		else
+			ojisanBehaviour.ChangeAction(OjisanBehaviour.OjisanAction.Wait);
 	}
 	
 	public void CloneObasan(int roomOjisanID, ObasanData.ObasanID obasanID)
 	{
+		// おじさんに重なって出て、おじさんを隠す
+		Transform clone = Instantiate(obasan) as Transform;
+		clone.name = "Obasan" + roomOjisanID;
+		clone.parent = ojisanRoot;
+		clone.localPosition = ojisanDatas[roomOjisanID].transform.localPosition + new Vector3(0f, 0f, -0.05f);
+		clone.gameObject.SetActive(true);
+
+		ObasanBehaviour obasanBehaviour = clone.GetComponent<ObasanBehaviour>();
+		obasanBehaviour.Initialize(roomOjisanID, obasanID);
+		obasanDatas[roomOjisanID] = obasanBehaviour;
+		ojisanDatas[roomOjisanID].OnObasan();
+		Debug.Log("CloneObasan " + roomOjisanID + " " + obasanID);
 	}
 
 	public void SetProgressFood()
@@ -474,18 +819,41 @@ public class RoomScene : MonoBehaviour
 
 	public void DeleteRoomOjisan(int roomOjisanID)
 	{
+		OjisanBehaviour ojisanBehaviour = ojisanDatas[roomOjisanID];
+		ojisanDatas.Remove(roomOjisanID);
+		roomOjisanList[roomOjisanID - 1].appear = false;
+		DataManager.Instance.roomData.presentOjisanIDs[roomOjisanID - 1] = 0;
+		DataManager.Instance.SaveData();
+		if (ojisanBehaviour == caughtOjisanBehaviour)
+		{
+			caughtOjisanID = -1;
+			caughtOjisanBehaviour = null;
+		}
+		Destroy(ojisanBehaviour.gameObject);
 	}
 
 	public void DeleteRoomObasan(int roomOjisanID)
 	{
+		Destroy(obasanDatas[roomOjisanID].gameObject);
+		obasanDatas.Remove(roomOjisanID);
+		caughtObasanID = -1;
+		caughtObasanBehaviour = null;
 	}
 
 	public void DisableObasan(int roomOjisanID)
 	{
+		// 捕まっていたおじさんを放す（おばさんの捕獲ボーナスもここ）
+		StartCoroutine(LoopUtil.doActionAfterWaitTime(WaitOffObasan, () => {
+			ojisanDatas[roomOjisanID].OffObasan();
+			DataManager.Instance.SaveData();
+			GUIHeaderManager.RedisplayPoint();
+		}));
 	}
 
 	public void ChangeFusumaEnabled(bool fusumaEnabled)
 	{
+		boxFusumaLeft.enabled = fusumaEnabled;
+		boxFusumaRight.enabled = fusumaEnabled;
 	}
 
 	/// <summary>
@@ -493,35 +861,77 @@ public class RoomScene : MonoBehaviour
 	/// </summary>
 	public void OpenFusumaOnMove(float targetPercentage = 100.0f)
 	{
+		isFusumaFullyClose = false;
+		fusumaGUI.fusumaOpenPercentage = targetPercentage;
+		AudioManager.PlaySe(AudioManager.SE.FusumaOpen);
+		OpenOrCloseFusuma(true, targetPercentage);
 	}
 	
 	public void CloseFusumaOnMove(float targetPercentage = 100.0f)
 	{
+		// 閉め始めたらもう生まれない
+		isAutoClose = true;
+		fusumaGUI.fusumaOpenPercentage = 100.0f - targetPercentage;
+		StopCoroutine(CoroutineOjisanGenerator);
+		StopCoroutine(CoroutineObasanGenerator);
+		CalcElapsedFusumaOpenedTimestamp();
+		AudioManager.PlaySe(AudioManager.SE.FusumaClose);
+		OpenOrCloseFusuma(false, targetPercentage);
 	}
 
 	public void OpenOrCloseFusuma(bool isOpen = true, float targetPercentage = 100.0f)
 	{
+		// 両方の襖をFusumaGUI.fusumaOpenXの割合の位置へ動かす
+		ChangeFusumaEnabled(false);
+		float rate = (isOpen ? targetPercentage : 100.0f - targetPercentage) / 100.0f;
+		twPosiL = TweenPosition.Begin(fusumaLeft.gameObject, DurationFusumaClose,
+			new Vector3(fusumaLeft.GetComponent<FusumaGUI>().fusumaOpenX * rate, fusumaLeft.localPosition.y, fusumaLeft.localPosition.z));
+		twPosiR = TweenPosition.Begin(fusumaRight.gameObject, DurationFusumaClose,
+			new Vector3(fusumaRight.GetComponent<FusumaGUI>().fusumaOpenX * rate, fusumaRight.localPosition.y, fusumaRight.localPosition.z));
+		twPosiR.onFinished = (tween) => {
+			if (isOpen)
+				OnFinishedOpenTween();
+			else
+				OnFinishedCloseTween();
+		};
 	}
 
 
 	public void OnFinishedOpenTween()
 	{
+		ChangeFusumaEnabled(true);
+		GoogleAnalytics.TrackPageView(GAEvent.Fusuma.Open.OpenFusuma);
+		// 開いている間だけ生まれる
+		_fusumaOpenedTime = Time.time;
+		SetNextOjisanParameter(true);
+		StartCoroutine(CoroutineOjisanGenerator);
+		StartCoroutine(CoroutineObasanGenerator);
 	}
 
 	public void OnFinishedCloseTween()
 	{
+		CloseFusuma();
 	}
 
+	// クリップ範囲を襖の位置に戻す
 	public void ResettingFusumaLeftClipRange()
 	{
+		panelFusumaLeft.clipRange = new Vector4(fusumaLeft.localPosition.x, panelFusumaLeft.clipRange.y, panelFusumaLeft.clipRange.z, panelFusumaLeft.clipRange.w);
 	}
 
 	public void ResettingFusumaRightClipRange()
 	{
+		panelFusumaRight.clipRange = new Vector4(fusumaRight.localPosition.x, panelFusumaRight.clipRange.y, panelFusumaRight.clipRange.z, panelFusumaRight.clipRange.w);
 	}
 
 	public void CloseFusuma()
 	{
+		isFusumaFullyClose = true;
+		isAutoClose = false;
+		ResettingFusumaLeftClipRange();
+		ResettingFusumaRightClipRange();
+		ChangeFusumaEnabled(true);
+		DataManager.Instance.SaveData();
 	}
 
 	public void ClearOjisans()
