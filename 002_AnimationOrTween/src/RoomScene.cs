@@ -506,7 +506,7 @@ public class RoomScene : MonoBehaviour
 		}
 
 		OjisanBehaviour ojisanBehaviour = hit.collider.GetComponent<OjisanBehaviour>();
-		if (ojisanBehaviour == null || ojisanBehaviour.isCaught)
+		if (ojisanBehaviour == null)
 			return;
 
 		touchOjisanRootID = ojisanBehaviour.roomOjisanID;
@@ -789,7 +789,7 @@ public class RoomScene : MonoBehaviour
 	{
 		// おじさんに重なって出て、おじさんを隠す
 		Transform clone = Instantiate(obasan) as Transform;
-		clone.name = "Obasan" + roomOjisanID;
+		clone.name = "Obasan";
 		clone.parent = ojisanRoot;
 		clone.localPosition = ojisanDatas[roomOjisanID].transform.localPosition + new Vector3(0f, 0f, -0.05f);
 		clone.gameObject.SetActive(true);
