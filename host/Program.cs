@@ -58,9 +58,6 @@ public static class Program
 			GameObject target = Find(c[1]);
 			if (target != null) Tap(Camera.main.WorldToScreenPoint(target.transform.position));
 			break;
-		case "scene":
-			AppManager.ChangeScene(c[1]);
-			break;
 		case "send":
 			GameObject receiver = Find(c[1]);
 			if (receiver != null) receiver.SendMessage(c[2], c.Length > 3 ? Arg(c[3]) : null);

@@ -1,4 +1,4 @@
-// J5 room play: through the host's Room scene (`scene Room` stands in for the room list's door).
+// J5 room play: through the host's Room scene, entered by the room list's first door.
 using System;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -6,6 +6,7 @@ using Xunit;
 
 public class RoomTests
 {
+	const string EnterRoom = "key A\nwait 2\nsend FusumaList OnClickFusuma1\nwait 3";
 	const string OpenDoors = "drag Room/UI/PanelFusumaRight/FusumaRight 80 0";
 	const string TapOjisan1 = "tapobj Room/OjisanRoot/Ojisan1";
 
@@ -30,7 +31,7 @@ public class RoomTests
 	public void DoorsDraggedOpenLetFiguresOutAndATapCatchesOne()
 	{
 		string save = HostRun.NewSave();
-		string output = HostRun.Run(save, "scene Room", "wait 1", OpenDoors, "wait 25", TapOjisan1, "wait 4",
+		string output = HostRun.Run(save, EnterRoom, "wait 1", OpenDoors, "wait 25", TapOjisan1, "wait 4",
 			"show CommonPermanent/Header", "drag Room/UI/PanelFusumaRight/FusumaRight -50 0", "wait 2", "show Room/UI").Replace("\r", "");
 		Assert.Contains("[sound] play FusumaOpen", output);
 		Assert.Contains("GoogleAnalytics.TrackPageView /fusuma/open/open_fusuma", output);
@@ -52,7 +53,7 @@ public class RoomTests
 	[Fact]
 	public void FiguresComeBackAndQuickCatchesCountACombo()
 	{
-		string output = HostRun.Run(Save(new[] { 1, 2, 3 }, new int[0]), "scene Room", "wait 1",
+		string output = HostRun.Run(Save(new[] { 1, 2, 3 }, new int[0]), EnterRoom, "wait 1",
 			TapOjisan1, "wait 3", "tapobj Room/OjisanRoot/Ojisan2", "wait 8", "tapobj Room/OjisanRoot/Ojisan3", "wait 3",
 			"show CommonPermanent/Header").Replace("\r", "");
 		Assert.Contains("[log] CloneOjisan 3 3", output);
@@ -67,7 +68,7 @@ public class RoomTests
 	{
 		foreach (var level in new[] { (new int[0], AppConst.StatusRoomOjisanCountLebel1), (new[] { 1, 2, 3 }, AppConst.StatusRoomOjisanCountLebel2) })
 		{
-			string output = HostRun.Run(Save(new int[0], level.Item1), "scene Room", "wait 1", OpenDoors, "wait 2", "resume", "wait 2",
+			string output = HostRun.Run(Save(new int[0], level.Item1), EnterRoom, "wait 1", OpenDoors, "wait 2", "resume", "wait 2",
 				"show Room/OjisanRoot");
 			Assert.Equal(level.Item2, Regex.Matches(output, @"^  Ojisan\d+ ", RegexOptions.Multiline).Count);
 		}
@@ -76,10 +77,10 @@ public class RoomTests
 	[Fact]
 	public void FirstCatchOfTheSixthKindClearsTheRoom()
 	{
-		string output = HostRun.Run(Save(new[] { 6 }, new[] { 1, 2, 3, 4, 5 }), "scene Room", "wait 1", TapOjisan1, "wait 4");
+		string output = HostRun.Run(Save(new[] { 6 }, new[] { 1, 2, 3, 4, 5 }), EnterRoom, "wait 1", TapOjisan1, "wait 4");
 		Assert.Contains("[scene] Complete", output);
 
-		string again = HostRun.Run(Save(new[] { 6 }, new[] { 1, 2, 3, 4, 5, 6 }), "scene Room", "wait 1", TapOjisan1, "wait 4");
+		string again = HostRun.Run(Save(new[] { 6 }, new[] { 1, 2, 3, 4, 5, 6 }), EnterRoom, "wait 1", TapOjisan1, "wait 4");
 		Assert.Contains("get_ojisan", again);
 		Assert.DoesNotContain("[scene] Complete", again);
 	}
@@ -94,7 +95,7 @@ public class RoomTests
 		Assert.All(new[] { 8, 23, 32 }, hour => Assert.False(room.IsObasanNotGenerateTime(today + hour * 3600L)));
 
 		string tap = "tapobj Room/OjisanRoot/Obasan";
-		string output = HostRun.Run(Save(new[] { 1 }, new int[0]), "scene Room", "wait 1", OpenDoors, "wait 63",
+		string output = HostRun.Run(Save(new[] { 1 }, new int[0]), EnterRoom, "wait 1", OpenDoors, "wait 63",
 			tap, tap, "show Room/OjisanRoot", tap, "wait 3", "show CommonPermanent/Header", "show Room/OjisanRoot").Replace("\r", "");
 		if (room.IsObasanNotGenerateTime(DateTimeOffset.Now.ToUnixTimeSeconds() - 60))
 		{
