@@ -1,4 +1,4 @@
-// J18 plugins: analytics paths tracked where they happen, the ad banner shown.
+// J18 plugins: analytics paths tracked where they happen, the ad banner shown outside the room.
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -8,10 +8,11 @@ public class PluginTests
 	public void StartTitleAndHeaderAreTrackedOnceAndBannerShows()
 	{
 		string save = HostRun.NewSave();
-		string first = HostRun.Run(save, "wait 6", "key A", "wait 2", "send CommonPermanent/Header OnClickBtnHelp", "wait 2", "quit");
+		string first = HostRun.Run(save, "wait 6", "key A", "wait 2", "send FusumaList OnClickFusuma1", "wait 3",
+			"send CommonPermanent/Header OnClickBtnHelp", "wait 2", "quit");
 		foreach (string path in new[] { GAEvent.Event.FirstTimeStarting, GAEvent.Event.Starting, GAEvent.Button.Title.Start, GAEvent.Button.Header.Help })
 			Assert.Single(Regex.Matches(first, "TrackPageView " + path + "\n"));
-		Assert.Contains("[banner] shown", first);
+		Assert.Matches(@"\[banner\] shown(.|\n)*\[scene\] Room\n(.|\n)*\[banner\] hidden(.|\n)*\[scene\] Help\n(.|\n)*\[banner\] shown", first);
 		Assert.EndsWith("GoogleAnalytics.StopSession\n", first);
 
 		string second = HostRun.Run(save, "quit");

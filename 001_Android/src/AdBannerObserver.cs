@@ -60,15 +60,18 @@ public class AdBannerObserver : MonoBehaviour
 	IEnumerator InitializeLoad()
 	{
 		yield return new WaitForSeconds(TimeWaitStart);
-		Initialize();
+		mIsStandby = true;
+		OnLevelWasLoaded(0);
 	}
 
 	// 部屋ではプレイの邪魔になるので隠す
 	void OnLevelWasLoaded(int level)
 	{
+		if (!mIsStandby)
+			return;
 		if (Application.loadedLevelName == AppConst.SceneNameRoom)
 			Hide();
-		else if (_banner != null && !_isShow)
+		else
 			Initialize();
 	}
 
