@@ -184,6 +184,7 @@ public class DialogManager : MonoBehaviour {
 		AudioManager.PlaySe( AudioManager.SE.OK );
 		CloseDialog();
 		if( _receiver != null ) _receiver.SendMessage( _callWhenClickYes );
+		TutorialManager.NextStepTutorialByEvent( TutorialManager.Event.BtnDialogYes );
 	}
 
 	public void OnClickBtnDialogNo(){

@@ -89,11 +89,14 @@ public class TutorialManager : MonoBehaviour {
 		{ Tutorial.FusumaList2Start, Event.FusumaPlant },
 	};
 
+	// チュートリアル中に押せなくするUI（おじさんは除く）
+	private static readonly string[] UIPaths = { "FusumaList", "Room/UI", "Book", "CommonPermanent/Header", "CommonPermanent/Dialog" };
+
 	// ステップが指す（イベント待ちなら押せるようにする）UIのパス
 	private static readonly Dictionary<Tutorial, string> TargetPaths = new Dictionary<Tutorial, string> {
 		{ Tutorial.SelectRoomFusumaList2, "FusumaList/ScrollPage/Grid/Page0/Fusuma1" },
 		{ Tutorial.SelectRoomFusumaList3, "FusumaList/ScrollPage/Grid/Page0/Fusuma1" },
-		{ Tutorial.SelectFoodRoom1, "Room/BtnFood" },
+		{ Tutorial.SelectFoodRoom1, "Room/UI/BtnFood" },
 		{ Tutorial.SelectFoodRoom3, "Room/PanelFood/BtnFoodFreeM" },
 		{ Tutorial.SelectFoodRoom4, "CommonPermanent/Dialog/DialogWindow/BtnDialogYes" },
 		{ Tutorial.CatchRoom6, "CommonPermanent/Header/BtnBook" },
@@ -366,9 +369,8 @@ public class TutorialManager : MonoBehaviour {
 		}
 	}
 	
-	// 今のシーンとヘッダー、ダイアログのUIを押せなくする
 	public static void DisableAllUI() {
-		foreach( string path in new string[] { Application.loadedLevelName, "CommonPermanent/Header", "CommonPermanent/Dialog" } ) {
+		foreach( string path in UIPaths ) {
 			GameObject root = GameObject.Find( path );
 			if( root == null ) { continue; }
 			foreach( Collider col in root.GetComponentsInChildren<Collider>() ) {
@@ -414,7 +416,9 @@ public class TutorialManager : MonoBehaviour {
 
 	public static void DisableAllOjisanDetail() { }
 
-	public static void EnableRoomFusuma( RoomScene roomScene ) { }
+	public static void EnableRoomFusuma( RoomScene roomScene ) {
+		roomScene.ChangeFusumaEnabled( true );
+	}
 
 	public static void ClickableRoomFusuma() { }
 
@@ -474,7 +478,13 @@ public class TutorialManager : MonoBehaviour {
 	// 一番最初
 	public void ShowTutorialFusumaList1() { this.ShowStep(); }
 	// おじさんの成長
-	public void ShowTutorialRoom1() { this.ShowStep(); }
+	public void ShowTutorialRoom1() {
+		this.ShowStep();
+		// 襖を開けておじさんを叩けるようにする
+		if( DataManager.Instance.tutorialStep == (int)Tutorial.CatchRoom2 || DataManager.Instance.tutorialStep == (int)Tutorial.CatchRoom3 ) {
+			EnableRoomFusuma( GameObject.Find( "Room" ).GetComponent<RoomScene>() );
+		}
+	}
 	// 図鑑再出現
 	public void ShowTutorialBook1() {
 		this.ShowStep();
