@@ -140,9 +140,9 @@ public class TutorialManager : MonoBehaviour {
 	}
 
 	private IEnumerator ShowTutorialLoaded() {
-		while( AppScene.CurrentScene.ToString() != Application.loadedLevelName ) {
+		do {
 			yield return null;
-		}
+		} while( AppScene.CurrentScene.ToString() != Application.loadedLevelName );
 		ShowTutorial();
 	}
 
@@ -245,8 +245,8 @@ public class TutorialManager : MonoBehaviour {
 	/// </summary>
 	/// <param name="tutorialEvent">Tutorial event.</param>
 	public static void NextStepTutorialByEvent( Event tutorialEvent ) {
-		Tutorial step = (Tutorial)DataManager.Instance.tutorialStep;
-		if( step > Tutorial.TutorialLastRoom1 || !WaitEvents.ContainsKey( step ) || WaitEvents[step] != tutorialEvent ) { return; }
+		Event waitEvent;
+		if( !WaitEvents.TryGetValue( (Tutorial)DataManager.Instance.tutorialStep, out waitEvent ) || waitEvent != tutorialEvent ) { return; }
 		NextStepTutorial();
 	}
 
@@ -433,8 +433,8 @@ public class TutorialManager : MonoBehaviour {
 		Initialize();
 		Tutorial step = (Tutorial)DataManager.Instance.tutorialStep;
 		TutorialType type = TutorialType.None;
-		for( int i = TypeStartSteps.Length - 1; i > 0 && type == TutorialType.None; i-- ) {
-			if( step >= TypeStartSteps[i] && step <= Tutorial.TutorialLastRoom1 ) { type = (TutorialType)i; }
+		for( int i = 1; i < TypeStartSteps.Length && step <= Tutorial.TutorialLastRoom1; i++ ) {
+			if( step >= TypeStartSteps[i] ) { type = (TutorialType)i; }
 		}
 
 		// TutorialTypeの名前はシーン名と番号。そのシーンが出ていれば出す
