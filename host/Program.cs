@@ -23,6 +23,8 @@ public static class Program
 		}
 		Application.persistentDataPath = Path.GetFullPath(data);
 		Engine.SceneBuilder = Scenes.Build;
+		// The store's receipt-verification server: the stand-in on this machine; AppStoreReciept reads its address.
+		Environment.SetEnvironmentVariable("VERIFY_RECEIPT_URL", ReceiptServer.Start());
 		Engine.LoadScene(AppConst.SceneNameTitle);
 		Engine.Step(FrameTime);
 

@@ -237,7 +237,10 @@ namespace UnityEngine
 		public void Stop() { isPlaying = false; }
 	}
 
-	/// <summary>A real HTTP request (a POST when data is given), done when the answer is in.</summary>
+	/// <summary>
+	/// A real HTTP request (a POST when data is given), done when the answer is in. The host's frames
+	/// are not real time, so the answer is awaited before the next frame (the same in every run).
+	/// </summary>
 	public class WWW : IDisposable
 	{
 		static readonly HttpClient Client = new HttpClient();
@@ -258,6 +261,7 @@ namespace UnityEngine
 				}
 				catch (Exception e) { error = e.Message; }
 			});
+			_task.Wait();
 		}
 		public void Dispose() { }
 	}

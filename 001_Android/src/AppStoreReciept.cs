@@ -20,7 +20,8 @@ public class AppStoreReciept : ScriptableObject
 	
 	public bool parseError;
 	
-	private string url;
+	// 検証サーバーのアドレスは設定（環境変数）から
+	private string url = System.Environment.GetEnvironmentVariable( "VERIFY_RECEIPT_URL" );
 	
 	public bool httpError;
 
@@ -29,9 +30,10 @@ public class AppStoreReciept : ScriptableObject
         this.reciept = orgReciept;
     }
 	
-    IEnumerator Verify()
+    public IEnumerator Verify()
 	{
 		string verify_url = url;
+		runningHttp = true;
 
 		// The receipt is spliced into the JSON text unescaped, so it must contain no quote or
 		// backslash characters; base64 text meets this.
@@ -54,6 +56,10 @@ public class AppStoreReciept : ScriptableObject
         json_reciept = www.text;
 
         IDictionary hash = Json.Deserialize(json_reciept) as IDictionary;
+        if(hash == null || !hash.Contains("status")){
+            parseError = true;
+            yield break;
+        }
 
         // MiniJSON returns integers as long, so the value is unboxed as long first; a direct cast
         // to int would throw InvalidCastException.

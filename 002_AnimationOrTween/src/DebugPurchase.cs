@@ -20,21 +20,28 @@ public class DebugPurchase : MonoBehaviour {
 
 	#region Unity
 
-	protected void Awake() { }
+	protected void Awake() {
+		ticketPurchase = GetComponent<TicketPurchase>();
+	}
 
-	protected void Start() { }
+	protected void Start() {
+		ticketPurchase.Initialize( AppConst.ProductIDPayFood, this.PurchaseComplete, this.PurchaseError );
+	}
 	void Update(){ return; }
 
 	#endregion Unity
 
 
 	public void OnClickButtonFood() {
+		ticketPurchase.Purchase();
 	} // end OnClickButtonFood
 
 
 	public void PurchaseComplete() {
+		labelResult.text = string.Format( TextResult, "成功", AppConst.ProductIDPayFood );
 	}
 
 	public void PurchaseError() {
+		labelResult.text = string.Format( TextResult, "失敗", ticketPurchase.errorMsg );
 	}
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Diagnostics;
 using UnityEngine;
 using Debug = UnityEngine.Debug;
@@ -34,6 +35,7 @@ public class TicketPurchase : MonoBehaviour {
 	/// </summary>
 	public string errorMsg;
 	private string keyResponse;
+	private AppStoreReciept reciept;
 
 	#endregion 変数
 
@@ -46,12 +48,48 @@ public class TicketPurchase : MonoBehaviour {
 
 	#region Purchase
 
-	public void Initialize( string productID, OnComplete onComplete, OnError onError ) { return; }
+	public void Initialize( string productID, OnComplete onComplete, OnError onError ) {
+		this.productID = productID;
+		this.onComplete = onComplete;
+		this.onError = onError;
+	}
 
 	/// <summary>
 	/// 購入ボタンが押されたとき
 	/// </summary>
-	public void Purchase() { return; }
+	public void Purchase() {
+		this.progress = PurchaseProgress.Calling;
+		this.errorMsg = null;
+		this.reciept = null;
+
+		// ストアの結果はPurchaseCallbackに届く
+		AppStorePurchase.Install( this.gameObject.name, "PurchaseCallback" );
+		AppStorePurchase.StartTransaction( this.productID );
+
+		StartCoroutine( "WaitVerifyReceipt" );
+	}
+
+	/// <summary>
+	/// Looks every WaitVerifyReceiptLoop whether the receipt has come and been checked.
+	/// </summary>
+	IEnumerator WaitVerifyReceipt() {
+		for( float time = 0f; time < 30f; time += WaitVerifyReceiptLoop ) {
+			yield return new WaitForSeconds( WaitVerifyReceiptLoop );
+
+			if( this.reciept == null || this.reciept.runningHttp ) { continue; }
+
+			this.progress = PurchaseProgress.None;
+			// The receipt must be the one of the product bought; an answer without it fails.
+			if( this.reciept.httpError || this.reciept.parseError || this.reciept.status != 0 || this.reciept.productID != this.productID ) {
+				this.onError();
+			} else {
+				this.onComplete();
+			}
+			yield break;
+		}
+		this.progress = PurchaseProgress.None;
+		this.onError();
+	}
 
 	
 	#endregion Purchase
@@ -61,7 +99,9 @@ public class TicketPurchase : MonoBehaviour {
 	/// </summary>
 	/// <param name="param">Param.</param>
 	public void PurchaseCallback( string param ) {
-		return;
+		this.reciept = ScriptableObject.CreateInstance<AppStoreReciept>();
+		this.reciept.SetReciept( param );
+		StartCoroutine( this.reciept.Verify() );
 	}
 
 	#region Custom Delegate
