@@ -83,6 +83,7 @@ public static partial class Scenes
 		foreach (string effect in Enum.GetNames(typeof(Effect)))
 			Sprite(effect, wear.effectRoot, "effect_" + effect.ToLower()).gameObject.SetActive(false);
 		scene.roomCommon.ojisans = new List<OjisanWear> { wear };
+		BuildRoomFood(scene, gui, ui);
 
 		// 複製元（非アクティブ）: 1つ目のコライダーは餌用（オフ）、2つ目が叩く当たり
 		GameObject ojisan = Sprite("Ojisan", scene.ojisans, "ojisan_body").gameObject;

@@ -9,7 +9,7 @@ public class PurchaseTests
 {
 	static string Receipt(string json) { return Convert.ToBase64String(Encoding.UTF8.GetBytes(json)); }
 
-	static readonly string Paid = Receipt("{\"product_id\":\"" + AppConst.ProductIDPayFood + "\",\"purchase_date\":\"2024-01-01 00:00:00 Etc/GMT\"}");
+	internal static readonly string Paid = Receipt("{\"product_id\":\"" + AppConst.ProductIDPayFood + "\",\"purchase_date\":\"2024-01-01 00:00:00 Etc/GMT\"}");
 
 	[Fact]
 	public void ReceiptFromStoreCallbackCompletesPurchaseWithoutItPurchaseFails()

@@ -87,6 +87,9 @@ public class FusumaGUI : MonoBehaviour {
 	/// Shows the food served in the room on the door.
 	/// </summary>
 	public void onDisplayFood() {
+		string label = ( DataManager.Instance.roomData.foodID != FoodData.FoodID.None ) ? RoomScene.MovieLabelFoodOpen : RoomScene.MovieLabelFoodClose;
+		roomScene.roomSceneGUI.mcbFusumaLeft.GotoAndPlay( label );
+		roomScene.roomSceneGUI.mcbFusumaRight.GotoAndPlay( label );
 	}
 
 	#endregion メソッド

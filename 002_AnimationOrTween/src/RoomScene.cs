@@ -306,6 +306,8 @@ public class RoomScene : MonoBehaviour
 		// タップでおじさんを捕まえる
 		if (Input.GetMouseButtonDown(0))
 			CheckCatchOjisan(Input.mousePosition, true);
+
+		SetProgressFood();
 	}
 
 	// 襖が開いている間に寝ていた時間の分もおじさんが生まれる
@@ -547,6 +549,9 @@ public class RoomScene : MonoBehaviour
 
 	public void InitializeFood()
 	{
+		// 前回のごはん（時間が過ぎていればSetProgressFoodでなくなる）
+		ChangeFood(DataManager.Instance.roomData.foodID, false);
+		fusumaGUI.onDisplayFood();
 	}
 
 	public void CaughtNotice(int ojisanID)
@@ -801,20 +806,69 @@ public class RoomScene : MonoBehaviour
 		Debug.Log("CloneObasan " + roomOjisanID + " " + obasanID);
 	}
 
+	// 残り時間のバー。時間が過ぎたらごはんはなくなり、おじさんは寄ってこなくなる
 	public void SetProgressFood()
 	{
+		RoomData roomData = DataManager.Instance.roomData;
+		FoodData foodData = FoodData.Get(roomData.foodID);
+		if (foodData == null)
+			return;
+
+		long rest = roomData.foodStartTime + foodData.duration - NowTimestamp;
+		progressFood.sliderValue = Mathf.Clamp01((float)rest / foodData.duration);
+		if (rest > 0)
+			return;
+
+		EmptyFood(roomID);
+		ChangeFood(FoodData.FoodID.None);
+		foreach (OjisanBehaviour ojisanBehaviour in ojisanDatas.Values)
+			ojisanBehaviour.GetComponent<Collider>().enabled = false;
+		fusumaGUI.onDisplayFood();
 	}
 
 	public void SetProgressFoodNone()
 	{
+		progressFood.sliderValue = 0f;
+		progressFood.gameObject.SetActive(false);
 	}
 
 	public void SetProgressFoodFull()
 	{
+		progressFood.gameObject.SetActive(true);
+		progressFood.sliderValue = 1f;
 	}
 
+	// ごはんの絵とバー。置いたときは缶を開ける
 	public void ChangeFood(FoodData.FoodID foodID, bool isStartAnimation = true)
 	{
+		FoodData foodData = FoodData.Get(foodID);
+		roomCommon.food.buttonImage.gameObject.SetActive(foodData != null);
+		if (foodData == null)
+		{
+			SetProgressFoodNone();
+			return;
+		}
+
+		roomCommon.food.buttonImage.GetComponent<UISprite>().spriteName = foodData.spriteName;
+		SetProgressFoodFull();
+		if (isStartAnimation && Time.time >= nextEnableFoodOpen)
+			StartCoroutine(CoroutineFoodOpen);
+	}
+
+	// ふたが上がり（foodOpenMoveY）、バウンドで沈みながら傾いて、元に戻る
+	IEnumerator FoodOpen()
+	{
+		nextEnableFoodOpen = Time.time + waitFoodOpen;
+		Vector3 posi = btnFoodImage.localPosition;
+		for (float time = 0f; time < timeFoodOpen; time += Time.deltaTime)
+		{
+			float bound = Mathf.Clamp01((time - timeFoodOpenBound) / (timeFoodOpen - timeFoodOpenBound));
+			btnFoodImage.localPosition = posi + new Vector3(0f, foodOpenMoveY * Mathf.Clamp01(time / timeFoodOpenBound) + foodOpenMoveBoundY * bound, 0f);
+			btnFoodImage.localEulerAngles = new Vector3(0f, 0f, foodOpenBoundMaxAngle * Mathf.Sin(bound * Mathf.PI));
+			yield return null;
+		}
+		btnFoodImage.localPosition = posi;
+		btnFoodImage.localEulerAngles = Vector3.zero;
 	}
 
 	public void DeleteRoomOjisan(int roomOjisanID)
@@ -944,5 +998,9 @@ public class RoomScene : MonoBehaviour
 	/// </summary>
 	public static void EmptyFood(RoomData.RoomID targetRoomID, int addTime = 0)
 	{
+		RoomData roomData = DataManager.Instance.roomDataList[(int)targetRoomID - 1];
+		roomData.foodID = FoodData.FoodID.None;
+		roomData.foodStartTime = System.DateTimeOffset.Now.ToUnixTimeSeconds() + addTime;
+		DataManager.Instance.SaveData();
 	}
 }

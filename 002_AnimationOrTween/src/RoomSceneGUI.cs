@@ -46,6 +46,7 @@ public class RoomSceneGUI : MonoBehaviour
 	}
 	protected void Start()
 	{
+		ticketPurchase.Initialize( AppConst.ProductIDPayFood, this.PurchaseComplete, this.PurchaseError );
 	}
 
 	void Update()
@@ -174,7 +175,7 @@ public class RoomSceneGUI : MonoBehaviour
 		this.nowDialogType = dialogType;
 
 		// ダイアログ表示
-		DialogManager.OpenDialog();
+		this.OpenDialog( dialogType );
 	}
 
 	public void OnClickBtnFoodFreeS() {
@@ -200,6 +201,7 @@ public class RoomSceneGUI : MonoBehaviour
 		this.ClosePanelFood();
 		// Going back to None lets OpenDialogByFood accept the next food click.
 		this.nowDialogType = DialogType.None;
+		this.disableAll.GetComponent<NGUIChildDisable>().SetDisable( false );
 	}
 
 	public void OnClickBtnFusumaClose() {
@@ -208,13 +210,15 @@ public class RoomSceneGUI : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Only PurchaseErrorDefault fills in content here. Any other type opens the dialog with its
-	/// current contents and logs the type as a warning.
+	/// Fills in the food confirmations, the thanks and PurchaseErrorDefault. Any other type opens
+	/// the dialog with its current contents and logs the type as a warning. Its buttons answer here.
 	/// </summary>
 	public void OpenDialog( DialogType dialogType ) {
 
 		// ダイアログ表示
 		DialogManager.OpenDialog();
+		DialogManager.SetReceiver( this.gameObject );
+		DialogManager.SetCallWhenClickOK( "OnClickBtnDialogClose" );
 
 		// 見えない箇所は有効にするだけにしたい
 		switch( dialogType ) {
@@ -235,6 +239,30 @@ public class RoomSceneGUI : MonoBehaviour
 
 			DialogManager.SetInfoFoodEnable( false );
 			break;
+		case DialogType.ConfirmUseFoodFreeS:
+		case DialogType.ConfirmUseFoodFreeM:
+		case DialogType.ConfirmUseFoodFreeL:
+		case DialogType.ConfirmUseFoodPay:
+			FoodData foodData = FoodData.Get( DialogFoods[(int)dialogType - (int)DialogType.ConfirmUseFoodFreeS] );
+
+			DialogManager.SetText( "このごはんをあげるの？" );
+			DialogManager.SetTextIntervalCaption( "取得時間" );
+			DialogManager.SetTextDuration( ( foodData.duration / 3600 ) + "時間" );
+			DialogManager.SetTextCost( foodData.isPaid ? "有料" : "無料" );
+			if( foodData.isPaid ) { DialogManager.EnableInfoCostCoin(); } else { DialogManager.EnableInfoCostSmile(); }
+			DialogManager.SetImageCanMessageSprite( foodData.spriteName );
+
+			DialogManager.EnableBtnDialogYesNo();
+
+			DialogManager.SetInfoFoodEnable( true );
+			break;
+		case DialogType.ThankPurchase:
+
+			DialogManager.SetText( "ありがとう！\nおじさんたちがごはんに集まってくるわよー！" );
+			DialogManager.EnableBtnDialogOK();
+
+			DialogManager.SetInfoFoodEnable( false );
+			break;
 		default:
 			Debug.LogWarning( dialogType );
 			break;
@@ -242,11 +270,15 @@ public class RoomSceneGUI : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Yes closes in exactly the same way as the close button.
+	/// Yes serves a free meal at once; the paid one is bought first.
 	/// </summary>
 	public void OnClickBtnDialogYes() {
-		// とりあえず非有効化
-		this.OnClickBtnDialogClose();
+		if( this.nowDialogType == DialogType.ConfirmUseFoodPay ) {
+			this.PurchaseStart();
+			return;
+		}
+		this.PurchaseComplete();
+		this.OnClickBtnFood();
 	}
 
 	#endregion 画面表示・非表示
@@ -363,6 +395,9 @@ public class RoomSceneGUI : MonoBehaviour
 	}
 
 	#endregion 有料
+
+	// ConfirmUseFoodFreeS..ConfirmUseFoodPay順のごはん
+	static readonly FoodData.FoodID[] DialogFoods = { FoodData.FoodFreeS, FoodData.FoodFreeM, FoodData.FoodFreeL, FoodData.FoodPay };
 
 	/// <summary>
 	/// None is the "no dialog" state that OpenDialogByFood checks for.
