@@ -9,7 +9,7 @@ public class StartTests
 	public void StartBringsPersistentObjectsOnceAndTheyOutliveSceneLoads()
 	{
 		string output = HostRun.Run(HostRun.NewSave(), "key A", "wait 2", "show");
-		string afterLoad = output.Substring(output.IndexOf("[scene] FusumaList"));
+		string afterLoad = output.Substring(output.IndexOf("[scene] Omikuji"));
 		foreach (string name in new[] { "AppManager", "AudioManager", "CommonPermanent", "  Header", "  Dialog", "  Tutorial", "  MainCamera" })
 			Assert.Single(Regex.Matches(afterLoad, "^" + name + "( |\\r?$)", RegexOptions.Multiline));
 		Assert.DoesNotContain("\nTitle", afterLoad);
@@ -19,14 +19,14 @@ public class StartTests
 	public void TitleStartsGameByKeyOrButtonAndOpensLinks()
 	{
 		string byKey = HostRun.Run(HostRun.NewSave(), "key A", "wait 2");
-		Assert.Contains("[scene] FusumaList", byKey);
+		Assert.Contains("[scene] Omikuji", byKey);
 		Assert.Contains("[sound] play TouchTitle", byKey);
 
 		string byButton = HostRun.Run(HostRun.NewSave(), "send Title OnClickBtnBG", "send Title OnClickBtnOjisanSite",
 			"send Title OnClickBtnStart", "send Title OnClickBtnStart", "wait 2");
 		Assert.Contains("[url] http://www.studio-site.example/ojisan", byButton);
 		Assert.Contains("[url] " + AppConst.YouseiOjisanSiteURL, byButton);
-		Assert.Single(Regex.Matches(byButton, @"\[scene\] FusumaList"));
+		Assert.Single(Regex.Matches(byButton, @"\[scene\] Omikuji"));
 	}
 
 	[Fact]

@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 using System.Collections.Generic;
 
 /// <summary>
@@ -120,6 +121,88 @@ public class CompleteScene : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
+		// 全部屋クリアならエンディング
+		roomID = DataManager.Instance.selectedRoomID;
+		completeType = DataManager.Instance.roomDataList.TrueForAll( room => room.CaughtKindCount() == RoomData.OjisanKindCount ) ? CompleteType.Ending : CompleteType.CompleteRoom;
+		completeRoom.gameObject.SetActive( completeType == CompleteType.CompleteRoom );
+		ending.gameObject.SetActive( completeType == CompleteType.Ending );
+		if( completeType == CompleteType.CompleteRoom ) {
+			GoogleAnalytics.TrackPageView( GAEvent.Complete.BookComp );
+			StartCoroutine( CoroutineCompleteRoom() );
+		} else {
+			GoogleAnalytics.TrackPageView( GAEvent.Complete.BookAllComp );
+			StartCoroutine( CoroutineEnding() );
+		}
+	}
+
+	IEnumerator CoroutineCompleteRoom()
+	{
+		btnBigHand.localPosition = new Vector3( StartXBigHand, StartYBigHand, 0 );
+		imageBigHand.width = (int)StartSizeXBigHand;
+		imageBigHand.height = (int)StartSizeYBigHand;
+		yield return new WaitForSeconds( timeWaitStartScale );
+
+		// 巨大な手の拡大
+		TweenPosition.Begin( btnBigHand.gameObject, timeBigHandScale, new Vector3( EndXBigHand, EndYBigHand, 0 ) );
+		TweenScale.Begin( btnBigHand.gameObject, timeBigHandScale, new Vector3( EndSizeXBigHand / StartSizeXBigHand, EndSizeYBigHand / StartSizeYBigHand, 1 ) );
+		yield return new WaitForSeconds( waitBigHandScale );
+		boxBtnBigHand.enabled = true;
+		StartCoroutine( "CoroutineBlinkTouch", imageTouch );
+	}
+
+	// 巨大な手を触ってから：各部屋のおじさんたち、フローティングおじさん、結果ダイアログ
+	IEnumerator CoroutineOpenOjisan()
+	{
+		StopCoroutine( "CoroutineBlinkTouch" );
+		imageTouch.gameObject.SetActive( false );
+		boxBtnBigHand.enabled = false;
+		InitializeRoomOjisans();
+		yield return new WaitForSeconds( timeWaitOpenOjisan );
+		roomOjisans.gameObject.SetActive( true );
+		yield return new WaitForSeconds( timeWaitFlyOjisan - timeWaitOpenOjisan );
+
+		imageCompleteOjisan.gameObject.SetActive( true );
+		int room = (int)roomID - 1;
+		for( int i = 0; i < ojisanByRoomID[room]; i++ ) {
+			imageCompleteOjisan.spriteName = imageRoomOjisans[room * MaxRoomOjisan + i].spriteName;
+			imageCompleteOjisan.transform.localPosition = new Vector3( leftXFlyOjisan, yFlyOjisan, 0 );
+			TweenPosition.Begin( imageCompleteOjisan.gameObject, timeFlyOjisan, new Vector3( rightXFlyOjisan, yFlyOjisan, 0 ) ).delay = waitFlyOjisan;
+			yield return new WaitForSeconds( i < ojisanByRoomID[room] - 1 ? timeNextFlyOjisan : timeWaitLastFlyOjisan );
+		}
+		imageCompleteOjisan.gameObject.SetActive( false );
+		completeSceneGUI.OpenDialog( CompleteSceneGUI.DialogType.ResultCompleteRoom );
+	}
+
+	IEnumerator CoroutineEnding()
+	{
+		yield return new WaitForSeconds( timeWaitStartEnding );
+		Transform ojisan = imageOjisanTemp.transform;
+		ojisan.localPosition = new Vector3( 0, StartYEndingOjisan, 0 );
+		ojisan.gameObject.SetActive( true );
+		yield return new WaitForSeconds( waitMoveEndingOjisan );
+
+		// 揺れながら落ちてくる
+		for( float time = 0.0f; time < timeMoveEndingOjisan; time += Time.deltaTime ) {
+			float rate = time / timeMoveEndingOjisan;
+			ojisan.localPosition = new Vector3( Mathf.Sin( rate * Mathf.PI * 2.0f ) * shakeXEndingOjisan * shakeXRateEndingOjisan, Mathf.Lerp( StartYEndingOjisan, EndYEndingOjisan, rate ), 0 );
+			yield return null;
+		}
+		ojisan.localPosition = new Vector3( 0, EndYEndingOjisan, 0 );
+		boxBtnEndingTouch.enabled = true;
+		StartCoroutine( "CoroutineBlinkTouch", imageEndingTouch );
+	}
+
+	// タッチを促すimageの点滅
+	IEnumerator CoroutineBlinkTouch( UISprite image )
+	{
+		image.gameObject.SetActive( true );
+		while( true ) {
+			yield return new WaitForSeconds( timeLookTouch );
+			TweenAlpha.Begin( image.gameObject, timeFadeTouch, 0f );
+			yield return new WaitForSeconds( timeFadeTouch + waitFadeTouch );
+			TweenAlpha.Begin( image.gameObject, timeFadeTouch, 1f );
+			yield return new WaitForSeconds( timeFadeTouch );
+		}
 	}
 	
 	// Update is called once per frame
@@ -132,5 +215,23 @@ public class CompleteScene : MonoBehaviour
 	/// </summary>
 	public void InitializeRoomOjisans()
 	{
+		int row = 0;
+		for( int room = 0; room < AppConst.MaxRoom; room++ ) {
+			// クリアした部屋のおじさんを1列に、中央揃えで並べる
+			bool isComplete = DataManager.Instance.roomDataList[room].CaughtKindCount() == RoomData.OjisanKindCount;
+			roomOjisanWidth = MarginOjisan * ( ojisanByRoomID[room] - 1 );
+			for( int i = 0; i < ojisanByRoomID[room]; i++ )
+				roomOjisanWidth += imageRoomOjisans[room * MaxRoomOjisan + i].width * RoomOjisanRate;
+			totalOjisanWidth = 0.0f;
+			for( int i = 0; i < MaxRoomOjisan; i++ ) {
+				UISprite image = imageRoomOjisans[room * MaxRoomOjisan + i];
+				float width = image.width * RoomOjisanRate;
+				image.gameObject.SetActive( isComplete && i < ojisanByRoomID[room] );
+				image.transform.localScale = Vector3.one * RoomOjisanRate;
+				image.transform.localPosition = new Vector3( totalOjisanWidth + width / 2 - roomOjisanWidth / 2, -row * ( image.height * RoomOjisanRate + MarginOjisan ), 0 );
+				totalOjisanWidth += width + MarginOjisan;
+			}
+			if( isComplete ) { row++; }
+		}
 	}
 }

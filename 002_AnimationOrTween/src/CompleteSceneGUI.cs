@@ -38,14 +38,27 @@ public class CompleteSceneGUI : MonoBehaviour
 
 	public void OpenDialog(DialogType dialogType)
 	{
+		nowDialogType = dialogType;
+		DialogManager.OpenDialog();
+		switch( dialogType ) {
+		case DialogType.ResultCompleteRoom:
+			DialogManager.SetText( "おめでとう！\nこの部屋のおじさんを\nぜんぶ見つけたよ！" );
+			DialogManager.EnableBtnDialogOK();
+			DialogManager.SetReceiver( gameObject );
+			break;
+		}
 	}
 
 	public void OnClickBtnDialogYes()
 	{
+		OnClickBtnDialogOK();
 	}
 
 	public void OnClickBtnDialogOK()
 	{
+		DialogManager.CloseDialog();
+		nowDialogType = DialogType.None;
+		ChangeSceneMainMenu();
 	}
 
 	/// <summary>
@@ -54,13 +67,20 @@ public class CompleteSceneGUI : MonoBehaviour
 	/// </summary>
 	public void OnClickBtnBigHand()
 	{
+		if( isStart ) { return; }
+		isStart = true;
+		completeScene.StartCoroutine( "CoroutineOpenOjisan" );
 	}
 
 	public void OnClickBtnEndingTouch()
 	{
+		ChangeSceneMainMenu();
 	}
 
 	void ChangeSceneMainMenu()
 	{
+		if( isChanged ) { return; }
+		isChanged = true;
+		AppManager.ChangeScene( AppConst.SceneNameFusumaList );
 	}
 }

@@ -1,4 +1,6 @@
 using UnityEngine;
+using System;
+using System.Collections;
 
 /// <summary>
 /// The fortune slip sequence: a figure appears, fades out, and then the result and happy points are
@@ -48,6 +50,18 @@ public class OmikujiScene : MonoBehaviour
 	public float timeFadeTouch;							// タッチを促す矢印がフェードアウト・インする時間
 	public float waitFade;								// タッチを促す矢印がフェードアウトしてからフェードインするまでの間隔
 
+	// おみくじ結果と、もらえるハッピーポイント
+	public static readonly string[] OmikujiResults = { "大吉", "中吉", "小吉", "吉", "末吉" };
+	public static readonly int[] OmikujiPoints = { 100, 50, 30, 20, 10 };
+
+	/// <summary>
+	/// True when the fortune was not drawn yet in now's game day (it starts at AppConst.DayStartHour).
+	/// </summary>
+	public static bool IsFirstStartOfDay( DateTime now )
+	{
+		return DataManager.Instance.lastOmikujiDate < now.AddHours( -AppConst.DayStartHour ).Date.AddHours( AppConst.DayStartHour );
+	}
+
 	void Awake()
 	{
 	}
@@ -55,6 +69,48 @@ public class OmikujiScene : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
+		ojisanID = UnityEngine.Random.Range( AppConst.OjisanFirstID, AppConst.MaxOjisanOmikujiID + 1 );
+		GoogleAnalytics.TrackPageView( GAEvent.LoginCount.Ojisan );
+		StartCoroutine( CoroutineOmikuji() );
+	}
+
+	IEnumerator CoroutineOmikuji()
+	{
+		yield return new WaitForSeconds( timeWaitStart );
+
+		// おじさん出現
+		SetOmikujiOjisanImage( ojisanID );
+		particleKusudamaPoly.Play();
+		TweenScale.Begin( imageOjisan.gameObject, timeWaitFadeOjisan, Vector3.one * imageOjisanZoomRate );
+		yield return new WaitForSeconds( timeWaitFadeOjisan );
+		TweenAlpha.Begin( imageOjisan.gameObject, timeFadeOjisan, 0f );
+		yield return new WaitForSeconds( timeFadeOjisan );
+
+		// 結果発表
+		int result = UnityEngine.Random.Range( 0, OmikujiPoints.Length );
+		labelOmikujiResult.text = OmikujiResults[result];
+		labelOjisanName.text = RoomData.GetOjisanName( ojisanID );
+		labelHappyPoint.text = OmikujiPoints[result].ToString();
+		foreach( UIWidget widget in new UIWidget[] { imageSmile, imageHappyPoint, labelOmikujiResult, labelOjisanName, labelHappyPoint } )
+			widget.gameObject.SetActive( true );
+		yield return new WaitForSeconds( timeResultPoint );
+
+		// ポイント反映
+		DataManager.Instance.Point = DataManager.Instance.PointAdd( DataManager.Instance.Point, OmikujiPoints[result] );
+		DataManager.Instance.lastOmikujiDate = DateTime.Now;
+		DataManager.Instance.SaveData();
+		GUIHeaderManager.RedisplayPoint();
+
+		// タッチを促す矢印の点滅
+		boxBtnNext.enabled = true;
+		imageWindowTouch.gameObject.SetActive( true );
+		while( true ) {
+			yield return new WaitForSeconds( timeLookTouch );
+			TweenAlpha.Begin( imageWindowTouch.gameObject, timeFadeTouch, 0f );
+			yield return new WaitForSeconds( timeFadeTouch + waitFade );
+			TweenAlpha.Begin( imageWindowTouch.gameObject, timeFadeTouch, 1f );
+			yield return new WaitForSeconds( timeFadeTouch );
+		}
 	}
 	
 	// Update is called once per frame
@@ -67,5 +123,8 @@ public class OmikujiScene : MonoBehaviour
 	/// </summary>
 	public void SetOmikujiOjisanImage(int ojisanID)
 	{
+		imageOjisan.spriteName = "ojisan" + ojisanID.ToString( "00" );
+		imageOjisan.transform.localPosition = new Vector3( imageOjisan.transform.localPosition.x, imageOjisanDefaultY, 0 );
+		imageOjisan.gameObject.SetActive( true );
 	}
 }

@@ -23,5 +23,8 @@ public class OmikujiSceneGUI : MonoBehaviour
 
 	public void OnClickBtnNext()
 	{
+		if( isChanged ) { return; }
+		isChanged = true;
+		AppManager.ChangeScene( AppConst.SceneNameFusumaList );
 	}
 }

@@ -54,7 +54,7 @@ public class TitleSceneGUI : MonoBehaviour {
 
 		// シーンチェンジ
 
-		AppManager.ChangeScene( AppConst.SceneNameFusumaList );
+		AppManager.ChangeScene( OmikujiScene.IsFirstStartOfDay( System.DateTime.Now ) ? AppConst.SceneNameOmikuji : AppConst.SceneNameFusumaList );
 
 		yield return null;
 
