@@ -44,6 +44,7 @@ public class CompleteSceneGUI : MonoBehaviour
 		case DialogType.ResultCompleteRoom:
 			DialogManager.SetText( "おめでとう！\nこの部屋のおじさんを\nぜんぶ見つけたよ！" );
 			DialogManager.EnableBtnDialogOK();
+			DialogManager.SetInfoFoodEnable( false );
 			DialogManager.SetReceiver( gameObject );
 			break;
 		}
@@ -56,7 +57,6 @@ public class CompleteSceneGUI : MonoBehaviour
 
 	public void OnClickBtnDialogOK()
 	{
-		DialogManager.CloseDialog();
 		nowDialogType = DialogType.None;
 		ChangeSceneMainMenu();
 	}
