@@ -13,6 +13,7 @@ public class RoomListTests
 		HostRun.UseSave(save);
 		DataManager.Instance.Point = 250;
 		DataManager.Instance.catchDataList[6].count = 1; // room 2's first kind
+		DataManager.Instance.lastOmikujiDate = System.DateTime.Now;
 		DataManager.Instance.SaveData();
 		string[] shows = HostRun.Run(save, "key A", "wait 2",
 			List + "OnClickFusuma3", "show CommonPermanent/Dialog", Dialog + "OnClickBtnDialogOK",
@@ -49,6 +50,7 @@ public class RoomListTests
 		string save = HostRun.NewSave();
 		HostRun.UseSave(save);
 		DataManager.Instance.Point = RoomData.UnlockPoints[5] + RoomData.UnlockPoints[6];
+		DataManager.Instance.lastOmikujiDate = System.DateTime.Now;
 		DataManager.Instance.SaveData();
 		string[] shows = HostRun.Run(save, "key A", "wait 2", List + "OnClickFusuma6", Dialog + "OnClickBtnDialogNo",
 			"show FusumaList/ScrollPage/Grid/Page2", List + "OnClickFusuma6", Dialog + "OnClickBtnDialogYes",

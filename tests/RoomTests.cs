@@ -18,6 +18,7 @@ public class RoomTests
 		present.CopyTo(DataManager.Instance.roomData.presentOjisanIDs, 0);
 		foreach (int id in caught) DataManager.Instance.catchDataList[id - 1].count = 1;
 		DataManager.Instance.lastSleepDate = DateTime.Now.AddHours(-1);
+		DataManager.Instance.lastOmikujiDate = DateTime.Now;
 		DataManager.Instance.SaveData();
 		return save;
 	}
@@ -30,7 +31,7 @@ public class RoomTests
 	[Fact]
 	public void DoorsDraggedOpenLetFiguresOutAndATapCatchesOne()
 	{
-		string save = HostRun.NewSave();
+		string save = Save(new int[0], new int[0]);
 		string output = HostRun.Run(save, EnterRoom, "wait 1", OpenDoors, "wait 25", TapOjisan1, "wait 4",
 			"show CommonPermanent/Header", "drag Room/UI/PanelFusumaRight/FusumaRight -50 0", "wait 2", "show Room/UI").Replace("\r", "");
 		Assert.Contains("[sound] play FusumaOpen", output);
