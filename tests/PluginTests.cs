@@ -8,6 +8,9 @@ public class PluginTests
 	public void StartTitleAndHeaderAreTrackedOnceAndBannerShows()
 	{
 		string save = HostRun.NewSave();
+		HostRun.UseSave(save);
+		DataManager.Instance.lastOmikujiDate = System.DateTime.Now;
+		DataManager.Instance.SaveData();
 		string first = HostRun.Run(save, "wait 6", "key A", "wait 2", "send FusumaList OnClickFusuma1", "wait 3",
 			"send CommonPermanent/Header OnClickBtnHelp", "wait 2", "quit");
 		foreach (string path in new[] { GAEvent.Event.FirstTimeStarting, GAEvent.Event.Starting, GAEvent.Button.Title.Start, GAEvent.Button.Header.Help })
