@@ -4,6 +4,7 @@ using Xunit;
 public class FoodTests
 {
 	const string Dialog = "CommonPermanent/Dialog", Label = "show CommonPermanent/Dialog/DialogWindow/LabelDialog";
+	const string EnterRoom = "key A\nwait 2\nsend FusumaList OnClickFusuma1\nwait 4";
 
 	[Fact]
 	public void FreeFoodIsServedAndRunsOutPaidFoodNeedsThePurchase()
@@ -11,8 +12,9 @@ public class FoodTests
 		string save = HostRun.NewSave();
 		HostRun.UseSave(save);
 		new[] { 1, 2 }.CopyTo(DataManager.Instance.roomData.presentOjisanIDs, 0);
+		DataManager.Instance.lastOmikujiDate = System.DateTime.Now;
 		DataManager.Instance.SaveData();
-		string[] shown = HostRun.Run(save, "scene Room", "wait 1", "send Room OpenPanelFood", "send Room OnClickBtnFoodFreeS",
+		string[] shown = HostRun.Run(save, EnterRoom, "send Room OpenPanelFood", "send Room OnClickBtnFoodFreeS",
 			"show " + Dialog, "send " + Dialog + " OnClickBtnDialogYes", "wait 5", "show Room", "send " + Dialog + " OnClickBtnDialogOK",
 			"send Room OpenPanelFood", "send Room OnClickBtnFoodPay", "send " + Dialog + " OnClickBtnDialogYes", "wait 1", Label, "wait 30", Label,
 			"send " + Dialog + " OnClickBtnDialogOK", "send Room OpenPanelFood", "send Room OnClickBtnFoodPay", "send " + Dialog + " OnClickBtnDialogYes",
@@ -35,7 +37,7 @@ public class FoodTests
 		HostRun.UseSave(save);
 		DataManager.Instance.roomData.foodStartTime = System.DateTimeOffset.Now.ToUnixTimeSeconds() - FoodData.Get(FoodData.FoodPay).duration + 5;
 		DataManager.Instance.SaveData();
-		shown = HostRun.Run(save, "scene Room", "wait 1", "show Room/RoomCommon/Food", "wait 10", "show Room").Split("> show");
+		shown = HostRun.Run(save, EnterRoom, "show Room/RoomCommon/Food", "wait 10", "show Room").Split("> show");
 		Assert.Contains("sprite=food_takoyaki", shown[1]);
 		Assert.DoesNotContain("ButtonImage", shown[2]);
 		Assert.DoesNotContain("ProgressFood", shown[2]);
