@@ -35,9 +35,9 @@ public class FoodTests
 		Assert.Contains("sprite=food_takoyaki", shown[6]);
 
 		HostRun.UseSave(save);
-		DataManager.Instance.roomData.foodStartTime = System.DateTimeOffset.Now.ToUnixTimeSeconds() - FoodData.Get(FoodData.FoodPay).duration + 5;
+		DataManager.Instance.roomData.foodStartTime = System.DateTimeOffset.Now.ToUnixTimeSeconds() - FoodData.Get(FoodData.FoodPay).duration + 60;
 		DataManager.Instance.SaveData();
-		shown = HostRun.Run(save, EnterRoom, "show Room/RoomCommon/Food", "wait 10", "show Room").Split("> show");
+		shown = HostRun.Run(save, EnterRoom, "show Room/RoomCommon/Food", "wait 70", "show Room").Split("> show");
 		Assert.Contains("sprite=food_takoyaki", shown[1]);
 		Assert.DoesNotContain("ButtonImage", shown[2]);
 		Assert.DoesNotContain("ProgressFood", shown[2]);
