@@ -22,6 +22,7 @@ public class TutorialTests
 		string save = HostRun.NewSave();
 		HostRun.UseSave(save);
 		DataManager.Instance.tutorialStep = step;
+		DataManager.Instance.lastOmikujiDate = DateTime.Now;
 		DataManager.Instance.SaveData();
 		return save;
 	}
@@ -36,11 +37,14 @@ public class TutorialTests
 	public void NewGameIsGuidedIntoTheRoomByItsStepsAndResumesAfterRestart()
 	{
 		string save = HostRun.NewSave();
-		string output = HostRun.Run(save, "key A", "wait 2", "show CommonPermanent", "show FusumaList/ScrollPage/Grid/Page0",
+		string output = HostRun.Run(save, "key A", "wait 6", "send Omikuji OnClickBtnNext", "send Omikuji OnClickBtnNext", "wait 2", "show CommonPermanent", "show FusumaList/ScrollPage/Grid/Page0",
 			Message, "wait 0.1", Message, "wait 0.1", Message, "wait 0.1",
 			Message, "send CommonPermanent/Header OnClickBtnStage", "wait 2",  // out of turn: the list comes back at the same step
 			"show CommonPermanent/Tutorial", "show FusumaList/ScrollPage/Grid/Page0",
-			"send FusumaList OnClickFusuma1", "wait 3", ShowLabel).Replace("\r", "");
+			"send FusumaList OnClickFusuma1", "wait 4", ShowLabel, Message, "wait 0.1",
+			"send Room OpenPanelFood", "wait 0.5", "send Room OnClickBtnFoodFreeM", "wait 0.1", "show CommonPermanent/Dialog/DialogWindow",
+			"send CommonPermanent/Dialog OnClickBtnDialogYes", "wait 0.1", Message, "wait 0.1", Message, "wait 0.1",
+			"drag Room/UI/PanelFusumaRight/FusumaRight 80 0", "wait 25", "tapobj Room/OjisanRoot/Ojisan1", "wait 4", ShowLabel).Replace("\r", "");
 		string[] parts = output.Split("> send CommonPermanent/Header OnClickBtnStage");
 		Assert.Contains(Label(1), parts[0]);
 		Assert.Contains("BtnBook (180.0, 0.0, 0.0) sprite=btn_book (BoxCollider off)", parts[0]);
@@ -51,12 +55,15 @@ public class TutorialTests
 		Assert.Contains("Fusuma3 (210.0, 0.0, 0.0) sprite=fusuma3 (BoxCollider off)", parts[1]);
 		Assert.Contains("[scene] Room", parts[1]);
 		Assert.Contains(Label(5), parts[1]);
-		Assert.Equal((int)TutorialManager.Tutorial.Room1Start, SavedStep(save));
+		Assert.Contains("BtnDialogYes (-100.0, -150.0, 0.0) sprite=btn_yes\n  BtnDialogNo (100.0, -150.0, 0.0) sprite=btn_no (BoxCollider off)", parts[1]);
+		Assert.Contains("[sound] play GetPoint", parts[1]);
+		Assert.Contains(Label(14), parts[1]);
+		Assert.Equal((int)TutorialManager.Tutorial.CatchRoom4, SavedStep(save));
 
 		// 再起動: 部屋のステップは部屋に入ると出る
-		output = HostRun.Run(save, "key A", "wait 2", "show CommonPermanent/Tutorial", "send FusumaList OnClickFusuma1", "wait 3", ShowLabel).Replace("\r", "");
+		output = HostRun.Run(save, "key A", "wait 2", "show CommonPermanent/Tutorial", "send FusumaList OnClickFusuma1", "wait 4", ShowLabel).Replace("\r", "");
 		Assert.Matches(Hidden, output);
-		Assert.Contains(Label(5), output);
+		Assert.Contains(Label(14), output);
 	}
 
 	[Fact]

@@ -80,12 +80,14 @@ public class RoomSceneGUI : MonoBehaviour
 
 		// Fill is set to 0 first, so the fill tween in OpenScaleWindow grows the window from empty
 		// instead of showing it full for a frame.
+		TutorialManager.NextStepTutorialByEvent( TutorialManager.Event.BtnFood );
 		foodWindow.GetComponent<UISprite>().fillAmount = 0f;
 		panelFood.gameObject.SetActive( true );
 
 		Tools.Activate( panelFood.gameObject, false );
 		if(isAnimation){
 			TutorialManager.SetEnableUIPanelFood();
+			TutorialManager.NextStepTutorialByEvent( TutorialManager.Event.OpenFusuma );
 			// With animation the panel fades from alpha 0 to 1. Without it, the panel simply
 			// appears.
 			Tweener.ActivateTween( panelFood.gameObject , true , this, false, ( activeTween ) => {
@@ -186,6 +188,7 @@ public class RoomSceneGUI : MonoBehaviour
 
 	public void OnClickBtnFoodFreeM() {
 		this.OpenDialogByFood( DialogType.ConfirmUseFoodFreeM );
+		TutorialManager.NextStepTutorialByEvent( TutorialManager.Event.BtnFoodFreeM );
 	}
 
 	public void OnClickBtnFoodFreeL() {

@@ -97,7 +97,7 @@ public class TutorialManager : MonoBehaviour {
 		{ Tutorial.SelectRoomFusumaList2, "FusumaList/ScrollPage/Grid/Page0/Fusuma1" },
 		{ Tutorial.SelectRoomFusumaList3, "FusumaList/ScrollPage/Grid/Page0/Fusuma1" },
 		{ Tutorial.SelectFoodRoom1, "Room/UI/BtnFood" },
-		{ Tutorial.SelectFoodRoom3, "Room/PanelFood/BtnFoodFreeM" },
+		{ Tutorial.SelectFoodRoom3, "Room/UI/PanelFood/FoodWindow/BtnFoodFreeM" },
 		{ Tutorial.SelectFoodRoom4, "CommonPermanent/Dialog/DialogWindow/BtnDialogYes" },
 		{ Tutorial.CatchRoom6, "CommonPermanent/Header/BtnBook" },
 		{ Tutorial.DetailBook2, "CommonPermanent/Header/BtnStage" },
@@ -398,7 +398,7 @@ public class TutorialManager : MonoBehaviour {
 		if( !_instance._tTutorial.gameObject.activeSelf ) { return; }
 		DisableAllUI();
 		if( objName != "" ) {
-			SetEnableUI( GameObject.Find( "Room/PanelFood/" + objName ) );
+			SetEnableUI( GameObject.Find( "Room/UI/PanelFood/FoodWindow/" + objName ) );
 		}
 	}
 
