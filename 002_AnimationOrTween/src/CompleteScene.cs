@@ -195,14 +195,7 @@ public class CompleteScene : MonoBehaviour
 	// タッチを促すimageの点滅
 	IEnumerator CoroutineBlinkTouch( UISprite image )
 	{
-		image.gameObject.SetActive( true );
-		while( true ) {
-			yield return new WaitForSeconds( timeLookTouch );
-			TweenAlpha.Begin( image.gameObject, timeFadeTouch, 0f );
-			yield return new WaitForSeconds( timeFadeTouch + waitFadeTouch );
-			TweenAlpha.Begin( image.gameObject, timeFadeTouch, 1f );
-			yield return new WaitForSeconds( timeFadeTouch );
-		}
+		return LoopUtil.doBlink( image.gameObject, timeLookTouch, timeFadeTouch, waitFadeTouch );
 	}
 	
 	// Update is called once per frame

@@ -41,5 +41,19 @@ public class LoopUtil : ScriptableObject {
 		action();
 	}
 
+	/// <summary>
+	/// Blinks the object: shown for timeLook, fades out over timeFade, waits waitFade, fades in, and again.
+	/// </summary>
+	public static IEnumerator doBlink( GameObject target, float timeLook, float timeFade, float waitFade ) {
+		target.SetActive( true );
+		while( true ) {
+			yield return new WaitForSeconds( timeLook );
+			TweenAlpha.Begin( target, timeFade, 0f );
+			yield return new WaitForSeconds( timeFade + waitFade );
+			TweenAlpha.Begin( target, timeFade, 1f );
+			yield return new WaitForSeconds( timeFade );
+		}
+	}
+
 	#endregion UITweenerの裏技
 }

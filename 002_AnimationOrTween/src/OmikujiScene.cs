@@ -103,14 +103,7 @@ public class OmikujiScene : MonoBehaviour
 
 		// タッチを促す矢印の点滅
 		boxBtnNext.enabled = true;
-		imageWindowTouch.gameObject.SetActive( true );
-		while( true ) {
-			yield return new WaitForSeconds( timeLookTouch );
-			TweenAlpha.Begin( imageWindowTouch.gameObject, timeFadeTouch, 0f );
-			yield return new WaitForSeconds( timeFadeTouch + waitFade );
-			TweenAlpha.Begin( imageWindowTouch.gameObject, timeFadeTouch, 1f );
-			yield return new WaitForSeconds( timeFadeTouch );
-		}
+		yield return StartCoroutine( LoopUtil.doBlink( imageWindowTouch.gameObject, timeLookTouch, timeFadeTouch, waitFade ) );
 	}
 	
 	// Update is called once per frame
