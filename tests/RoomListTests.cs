@@ -34,7 +34,7 @@ public class RoomListTests
 		Assert.Contains("fill=0.17", shows[4]);
 		Assert.Contains("ScrollPage (-1280.0, 0.0, 0.0)", shows[5]);
 		Assert.Contains("[sound] play SelectRoomBell", shows[5]);
-		Assert.Contains("/fusuma/open/open_fusuma", shows[5]);
+		Assert.DoesNotContain("/fusuma/open/open_fusuma", shows[5]);
 		Assert.Contains("[scene] Room", shows[5]);
 
 		HostRun.UseSave(save);

@@ -382,7 +382,6 @@ public class FusumaListSceneGUI : MonoBehaviour
 	{
 		isZoomFusuma = true;
 		AudioManager.PlaySe(AudioManager.SE.SelectRoomBell);
-		GoogleAnalytics.TrackPageView(GAEvent.Fusuma.Open.OpenFusuma);
 
 		// 手前に出して画面いっぱいに拡大する
 		_twScaleFusuma.GetComponent<UIWidget>().depth = ZoomFusumaDepth;
