@@ -109,9 +109,9 @@ public static class Program
 
 	static void Tap(Vector3 screen)
 	{
+		// Down in one frame, up in the next.
 		Input.PressMouse(screen);
 		Engine.Step(FrameTime);
-		Input.ReleaseMouse();
 		Engine.Step(FrameTime);
 	}
 

@@ -43,13 +43,6 @@ namespace UnityEngine
 			if (original is Component) return copy.GetComponents<Component>().First(c => c.GetType() == original.GetType());
 			return copy;
 		}
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-		{
-			Object copy = Instantiate(original);
-			GameObject go = copy is Component ? ((Component)copy).gameObject : (GameObject)copy;
-			go.transform.position = position;
-			return copy;
-		}
 	}
 
 	public sealed class GameObject : Object
@@ -58,7 +51,6 @@ namespace UnityEngine
 		internal bool active = true;
 		internal bool persistent;
 		public string tag = "Untagged";
-		public int layer;
 		public Transform transform { get; private set; }
 
 		public GameObject() : this("New Game Object") { }
@@ -84,8 +76,6 @@ namespace UnityEngine
 		}
 
 		public T GetComponent<T>() where T : class { return components.OfType<T>().FirstOrDefault(); }
-		public Component GetComponent(Type type) { return components.FirstOrDefault(type.IsInstanceOfType); }
-		public Component GetComponent(string type) { return components.FirstOrDefault(c => c.GetType().Name == type); }
 		public T[] GetComponents<T>() where T : class { return components.OfType<T>().ToArray(); }
 		public T GetComponentInChildren<T>() where T : class { return GetComponentsInChildren<T>().FirstOrDefault(); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) where T : class
@@ -110,10 +100,6 @@ namespace UnityEngine
 			if (!Engine.Send(this, methodName, value) && options == SendMessageOptions.RequireReceiver)
 				Debug.LogWarning("SendMessage " + methodName + " has no receiver!");
 		}
-		public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.DontRequireReceiver)
-		{
-			Engine.Walk(this, false, g => Engine.Send(g, methodName, value));
-		}
 
 		/// <summary>A path of names from a root, joined by '/'.</summary>
 		public static GameObject Find(string path)
@@ -135,7 +121,6 @@ namespace UnityEngine
 				Engine.Walk(root, false, g => { if (g.tag == tag) list.Add(g); });
 			return list.ToArray();
 		}
-		public static GameObject FindWithTag(string tag) { return FindGameObjectsWithTag(tag).FirstOrDefault(); }
 	}
 
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
@@ -150,13 +135,10 @@ namespace UnityEngine
 		public Camera camera { get { return GetComponent<Camera>(); } }
 		public Collider collider { get { return GetComponent<Collider>(); } }
 		public T GetComponent<T>() where T : class { return _gameObject.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return _gameObject.GetComponent(type); }
-		public Component GetComponent(string type) { return _gameObject.GetComponent(type); }
 		public T[] GetComponents<T>() where T : class { return _gameObject.GetComponents<T>(); }
 		public T GetComponentInChildren<T>() where T : class { return _gameObject.GetComponentInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) where T : class { return _gameObject.GetComponentsInChildren<T>(includeInactive); }
 		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { _gameObject.SendMessage(methodName, value, options); }
-		public void BroadcastMessage(string methodName, object value = null) { _gameObject.BroadcastMessage(methodName, value); }
 	}
 
 	public class Transform : Component, IEnumerable
@@ -195,9 +177,6 @@ namespace UnityEngine
 				localPosition = new Vector3(s.x == 0 ? 0 : d.x / s.x, s.y == 0 ? 0 : d.y / s.y, s.z == 0 ? 0 : d.z / s.z);
 			}
 		}
-		public Quaternion localRotation { get { return Quaternion.Euler(localEulerAngles); } set { localEulerAngles = value.eulerAngles; } }
-		public Quaternion rotation { get { return localRotation; } set { localRotation = value; } }
-		public Vector3 eulerAngles { get { return localEulerAngles; } set { localEulerAngles = value; } }
 
 		/// <summary>Finds a descendant by a path of child names joined by '/'.</summary>
 		public Transform Find(string path)
@@ -247,11 +226,6 @@ namespace UnityEngine
 			foreach (Coroutine c in coroutines.Where(c => c.methodName == methodName).ToList()) c.done = true;
 		}
 		public void StopAllCoroutines() { foreach (Coroutine c in coroutines) c.done = true; }
-		public void Invoke(string methodName, float time)
-		{
-			StartCoroutine(Engine.After(time, () => Engine.Call(this, methodName)));
-		}
-		public static void print(object message) { Debug.Log(message); }
 	}
 
 	public class ScriptableObject : Object
@@ -265,7 +239,6 @@ namespace UnityEngine
 		internal float seconds;
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
-	public sealed class WaitForEndOfFrame : YieldInstruction { }
 
 	public sealed class Coroutine : YieldInstruction
 	{
@@ -286,9 +259,6 @@ namespace UnityEngine
 	{
 		public static float time { get; internal set; }
 		public static float deltaTime { get; internal set; }
-		public static float fixedDeltaTime { get { return deltaTime; } }
-		public static float realtimeSinceStartup { get { return time; } }
-		public static float timeScale = 1f;
 		public static int frameCount { get; internal set; }
 	}
 
@@ -479,12 +449,6 @@ namespace UnityEngine
 			return c;
 		}
 
-		internal static IEnumerator After(float seconds, Action action)
-		{
-			yield return new WaitForSeconds(seconds);
-			action();
-		}
-
 		static void Advance(Coroutine c)
 		{
 			while (!c.done && !c.owner.destroyed && c.ready())
@@ -526,7 +490,7 @@ namespace UnityEngine
 
 		static GameObject CloneTree(GameObject src, Transform parent, Dictionary<object, object> map)
 		{
-			var go = new GameObject(parent == null ? src.name + "(Clone)" : src.name) { tag = src.tag, layer = src.layer, active = src.active };
+			var go = new GameObject(parent == null ? src.name + "(Clone)" : src.name) { tag = src.tag, active = src.active };
 			map[src] = go; map[src.transform] = go.transform;
 			go.transform.localPosition = src.transform.localPosition;
 			go.transform.localScale = src.transform.localScale;

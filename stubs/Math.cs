@@ -7,7 +7,6 @@ namespace UnityEngine
 	{
 		public float x, y;
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
-		public static Vector2 zero { get { return new Vector2(0, 0); } }
 		public float magnitude { get { return (float)Math.Sqrt(x * x + y * y); } }
 		public static Vector2 Lerp(Vector2 a, Vector2 b, float t) { t = Mathf.Clamp01(t); return new Vector2(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t); }
 		/// <summary>Per-axis lerp, as UITiledSprite calls it.</summary>
@@ -54,14 +53,6 @@ namespace UnityEngine
 		public Vector4(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
 	}
 
-	public struct Quaternion
-	{
-		internal Vector3 eulerAngles;
-		public static Quaternion identity { get { return new Quaternion(); } }
-		public static Quaternion Euler(float x, float y, float z) { return new Quaternion { eulerAngles = new Vector3(x, y, z) }; }
-		public static Quaternion Euler(Vector3 e) { return new Quaternion { eulerAngles = e }; }
-	}
-
 	public struct Color
 	{
 		public float r, g, b, a;
@@ -101,11 +92,8 @@ namespace UnityEngine
 		public static int Min(int a, int b) { return a < b ? a : b; }
 		public static float Abs(float v) { return Math.Abs(v); }
 		public static int RoundToInt(float f) { return (int)Math.Round(f, MidpointRounding.ToEven); }
-		public static int FloorToInt(float f) { return (int)Math.Floor(f); }
 		public static float Sign(float f) { return f >= 0f ? 1f : -1f; }
 		public static float Sin(float f) { return (float)Math.Sin(f); }
-		public static float Cos(float f) { return (float)Math.Cos(f); }
-		public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
 		public static float Clamp(float v, float min, float max) { return v < min ? min : v > max ? max : v; }
 		public static int Clamp(int v, int min, int max) { return v < min ? min : v > max ? max : v; }
 		public static float Clamp01(float v) { return Clamp(v, 0f, 1f); }
@@ -118,6 +106,5 @@ namespace UnityEngine
 		public static int seed { set { _random = new System.Random(value); } }
 		public static int Range(int min, int max) { return max <= min ? min : _random.Next(min, max); }
 		public static float Range(float min, float max) { return min + (float)_random.NextDouble() * (max - min); }
-		public static float value { get { return (float)_random.NextDouble(); } }
 	}
 }

@@ -24,7 +24,6 @@ public static class NGUITools
 	{
 		foreach (Transform child in go.transform) child.gameObject.SetActive(state);
 	}
-	public static void PlaySound(AudioClip clip) { }
 }
 
 public class UIAtlas : MonoBehaviour
@@ -65,12 +64,6 @@ public class UILabel : UIWidget
 	public string text = "";
 }
 
-public class UITexture : UIWidget
-{
-	public Texture texture;
-	public override Texture mainTexture { get { return texture; } }
-}
-
 /// <summary>Shows normalSprite, or disabledSprite when isEnabled is false, on its target.</summary>
 public class UIImageButton : MonoBehaviour
 {
@@ -92,8 +85,6 @@ public class UIImageButton : MonoBehaviour
 
 public class UIPanel : MonoBehaviour
 {
-	public enum Clipping { None, AlphaClip, SoftClip }
-	public Clipping clipping;
 	public Vector4 clipRange;
 	public float alpha = 1f;
 }
@@ -101,34 +92,27 @@ public class UIPanel : MonoBehaviour
 public class UIAnchor : MonoBehaviour
 {
 	public enum Side { BottomLeft, Left, TopLeft, Top, TopRight, Right, BottomRight, Bottom, Center }
-	public Camera uiCamera;
 	public Side side = Side.Center;
-	public Vector2 relativeOffset;
 }
-
-public class UIRoot : MonoBehaviour { }
 
 public class UIDraggablePanel : MonoBehaviour
 {
 	public Vector3 scale = new Vector3(1, 0, 0);
-	public void ResetPosition() { }
 	/// <summary>A drag moves the panel along the axes of scale.</summary>
 	void OnDrag(Vector2 delta) { transform.localPosition += Vector3.Scale(new Vector3(delta.x, delta.y, 0), scale); }
 }
 
-/// <summary>Lays its active children in a row (or column) cellWidth/cellHeight apart.</summary>
+/// <summary>Lays its active children in a row cellWidth apart.</summary>
 public class UIGrid : MonoBehaviour
 {
-	public enum Arrangement { Horizontal, Vertical }
-	public Arrangement arrangement;
-	public float cellWidth = 200f, cellHeight = 200f;
+	public float cellWidth = 200f;
 	public void Reposition()
 	{
 		int i = 0;
 		foreach (Transform t in transform)
 		{
 			if (!t.gameObject.activeSelf) continue;
-			t.localPosition = arrangement == Arrangement.Horizontal ? new Vector3(cellWidth * i, 0, t.localPosition.z) : new Vector3(0, -cellHeight * i, t.localPosition.z);
+			t.localPosition = new Vector3(cellWidth * i, 0, t.localPosition.z);
 			i++;
 		}
 	}
@@ -137,14 +121,11 @@ public class UIGrid : MonoBehaviour
 public class UICenterOnChild : MonoBehaviour
 {
 	public SpringPanel.OnFinished onFinished;
-	public GameObject centeredObject;
-	public void Recenter() { }
 }
 
 public class UISlider : MonoBehaviour
 {
 	public float sliderValue = 1f;
-	public UIWidget foreground;
 }
 
 /// <summary>Springs its object's local position to the target, then calls onFinished.</summary>
@@ -185,21 +166,15 @@ public class SpringPanel : MonoBehaviour
 public abstract class UITweener : MonoBehaviour
 {
 	public delegate void OnFinished(UITweener tween);
-	public enum Method { Linear, EaseIn, EaseOut, EaseInOut }
 	public enum Style { Once, Loop, PingPong }
-	public Method method;
 	public Style style;
 	public float delay, duration = 1f;
-	public int tweenGroup;
 	public bool ignoreTimeScale = true;
 	public OnFinished onFinished;
-	public GameObject eventReceiver;
-	public string callWhenFinished;
 	float _factor, _started = -1f;
 	bool _forward = true;
 
 	public float tweenFactor { get { return _factor; } set { _factor = Mathf.Clamp01(value); Sample(_factor, false); } }
-	public bool forward { get { return _forward; } }
 
 	void OnEnable() { _started = -1f; }
 
@@ -214,7 +189,6 @@ public abstract class UITweener : MonoBehaviour
 		{
 			enabled = false;
 			if (onFinished != null) onFinished(this);
-			if (eventReceiver != null && !string.IsNullOrEmpty(callWhenFinished)) eventReceiver.SendMessage(callWhenFinished, this, SendMessageOptions.DontRequireReceiver);
 		}
 		else if (style != Style.Once && (_factor >= 1f || _factor <= 0f))
 		{

@@ -14,21 +14,15 @@ namespace UnityEngine
 	{
 		public static void Log(object message) { Engine.Output("[log] " + message); }
 		public static void LogWarning(object message) { Engine.Output("[warning] " + message); }
-		public static void LogError(object message) { Engine.Output("[error] " + message); }
 		public static void LogException(Exception e) { Engine.Output("[exception] " + e); }
 	}
-
-	public enum RuntimePlatform { OSXEditor, IPhonePlayer, Android }
 
 	public static class Application
 	{
 		public static string persistentDataPath = "save";
 		public static string loadedLevelName { get; internal set; } = "";
-		public static RuntimePlatform platform { get { return RuntimePlatform.OSXEditor; } }
-		public static bool isEditor { get { return true; } }
 		public static void OpenURL(string url) { Engine.Output("[url] " + url); }
 		public static AsyncOperation LoadLevelAsync(string levelName) { return Engine.RequestLoad(levelName); }
-		public static void LoadLevel(string levelName) { Engine.RequestLoad(levelName); }
 	}
 
 	public static class Screen
@@ -37,30 +31,25 @@ namespace UnityEngine
 		public static int height = 960;
 	}
 
-	public enum KeyCode { None, A, M, Return, LeftArrow, RightArrow, Escape, Space }
+	public enum KeyCode { None, A, M, Return, LeftArrow, RightArrow }
 
 	/// <summary>The host presses keys and the mouse for the next frame.</summary>
 	public static class Input
 	{
 		static HashSet<KeyCode> _keysDown = new HashSet<KeyCode>();
-		static bool _down, _held, _up;
+		static bool _down;
 		public static Vector3 mousePosition { get; private set; }
 		public static bool GetKeyDown(KeyCode key) { return _keysDown.Contains(key); }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && _down; }
-		public static bool GetMouseButton(int button) { return button == 0 && (_down || _held); }
-		public static bool GetMouseButtonUp(int button) { return button == 0 && _up; }
-		public static int touchCount { get { return 0; } }
 
 		public static void PressKey(KeyCode key) { _keysDown.Add(key); }
 		public static void PressMouse(Vector3 position) { mousePosition = position; _down = true; }
-		public static void ReleaseMouse() { _up = true; }
 		internal static void EndFrame()
 		{
 			_keysDown.Clear();
-			if (_down) { _down = false; _held = true; }
-			else if (_up) { _up = false; _held = false; }
+			_down = false;
 		}
-		internal static void Clear() { _keysDown.Clear(); _down = _held = _up = false; }
+		internal static void Clear() { _keysDown.Clear(); _down = false; }
 	}
 
 	/// <summary>Persisted as a small JSON file in Application.persistentDataPath.</summary>
@@ -79,10 +68,6 @@ namespace UnityEngine
 		}
 		public static void SetInt(string key, int value) { Values[key] = JsonSerializer.SerializeToElement(value); Save(); }
 		public static int GetInt(string key, int defaultValue = 0) { JsonElement v; return Values.TryGetValue(key, out v) ? v.GetInt32() : defaultValue; }
-		public static void SetString(string key, string value) { Values[key] = JsonSerializer.SerializeToElement(value); Save(); }
-		public static string GetString(string key, string defaultValue = "") { JsonElement v; return Values.TryGetValue(key, out v) ? v.GetString() : defaultValue; }
-		public static bool HasKey(string key) { return Values.ContainsKey(key); }
-		public static void DeleteKey(string key) { Values.Remove(key); Save(); }
 		public static void Save()
 		{
 			Directory.CreateDirectory(Application.persistentDataPath);
@@ -122,7 +107,7 @@ namespace UnityEngine
 
 	public class AudioSource : Behaviour
 	{
-		public bool playOnAwake = true, loop, bypassListenerEffects, bypassEffects, ignoreListenerPause, mute;
+		public bool playOnAwake = true, loop, bypassListenerEffects, bypassEffects, ignoreListenerPause;
 		public float volume = 1f;
 		public AudioClip clip;
 		public bool isPlaying { get; private set; }
@@ -142,7 +127,6 @@ namespace UnityEngine
 	{
 		public int width = 1, height = 1;
 	}
-	public class Texture2D : Texture { }
 
 	/// <summary>
 	/// An orthographic camera: orthographicSize is half the screen height in world units, so world
