@@ -45,4 +45,21 @@ public class FoodTests
 		HostRun.UseSave(save);
 		Assert.Equal(FoodData.FoodID.None, DataManager.Instance.roomData.foodID);
 	}
+
+	[Fact]
+	public void NoInTheDialogLeavesThePanelAsBeforeTheFoodTap()
+	{
+		string save = HostRun.NewSave();
+		HostRun.UseSave(save);
+		DataManager.Instance.tutorialStep = (int)TutorialManager.Tutorial.TutorialLastRoom1 + 1;
+		DataManager.Instance.lastOmikujiDate = System.DateTime.Now;
+		DataManager.Instance.SaveData();
+		string[] shown = HostRun.Run(save, EnterRoom, "send Room OpenPanelFood", "wait 1", "send Room OnClickBtnFoodFreeS",
+			"send " + Dialog + " OnClickBtnDialogNo", "wait 1", "show Room/UI/PanelFood", "show Room/RoomCommon/Food",
+			"send Room OnClickBtnFoodFreeS", Label).Replace("\r", "").Split("> show");
+		Assert.Contains("BtnFusumaClose (240.0, 0.0, 0.0) sprite=btnfusumaclose\n", shown[1]);
+		Assert.DoesNotContain("(BoxCollider off)", shown[1]);
+		Assert.DoesNotContain("ButtonImage", shown[2]);
+		Assert.Contains("label=\"このごはんをあげるの？\"", shown[3]);
+	}
 }

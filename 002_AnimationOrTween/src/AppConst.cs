@@ -45,6 +45,7 @@ public class AppConst
 	public const string MethodNameInitialize = "Initialize";
 	public const string MethodNameOnClickBtnDialogYes = "OnClickBtnDialogYes";
 	public const string MethodNameOnClickBtnDialogOK = "OnClickBtnDialogOK";
+	public const string MethodNameOnClickBtnDialogNo = "OnClickBtnDialogNo";
 	
 	//Fusuma
 	public const int MaxFusumaListPageNum = 3;

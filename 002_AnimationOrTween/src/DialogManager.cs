@@ -17,6 +17,7 @@ public class DialogManager : MonoBehaviour {
 
 	private string _callWhenClickYes;
 	private string _callWhenClickOK;
+	private string _callWhenClickNo;
 
 	// ダイアログ
 
@@ -97,6 +98,7 @@ public class DialogManager : MonoBehaviour {
 		_instance._receiver = null;
 		_instance._callWhenClickYes = AppConst.MethodNameOnClickBtnDialogYes;
 		_instance._callWhenClickOK = AppConst.MethodNameOnClickBtnDialogOK;
+		_instance._callWhenClickNo = AppConst.MethodNameOnClickBtnDialogNo;
 	}
 	
 	// レシーバセット
@@ -190,6 +192,7 @@ public class DialogManager : MonoBehaviour {
 	public void OnClickBtnDialogNo(){
 		AudioManager.PlaySe( AudioManager.SE.Cancel );
 		CloseDialog();
+		if( _receiver != null ) _receiver.SendMessage( _callWhenClickNo );
 	}
 
 	#endregion event handler

@@ -207,6 +207,12 @@ public class RoomSceneGUI : MonoBehaviour
 		this.disableAll.GetComponent<NGUIChildDisable>().SetDisable( false );
 	}
 
+	// いいえ: ごはんを選ぶ前のパネルに戻す
+	public void OnClickBtnDialogNo() {
+		this.nowDialogType = DialogType.None;
+		this.disableAll.GetComponent<NGUIChildDisable>().SetDisable( false );
+	}
+
 	public void OnClickBtnFusumaClose() {
 		this.ClosePanelFood();
 		this.nowDialogType = DialogType.None;
