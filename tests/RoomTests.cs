@@ -108,4 +108,21 @@ public class RoomTests
 		Assert.Contains("label=\"" + CatchBonus.Find(1).point + "\"", output);
 		Assert.DoesNotContain("  Obasan (", output.Substring(output.LastIndexOf("> show")));
 	}
+
+	[Fact]
+	public void ObasanOverTheSixthKindCountsOnHerOwnEntryAndTheKindStillClearsTheRoom()
+	{
+		string save = Save(new[] { 6 }, new[] { 1, 2, 3, 4, 5 });
+		string tap = "tapobj Room/OjisanRoot/Obasan", noon = new DateTimeOffset(DateTime.Today.AddHours(12)).ToUnixTimeSeconds().ToString();
+		string output = HostRun.Run(save, EnterRoom, "wait 1", "send Room GenerateObasan " + noon, "wait 1", tap, tap, tap, "wait 3",
+			"show CommonPermanent/Header/LabelHappyPoint", TapOjisan1, "wait 5").Replace("\r", "");
+		Assert.Contains("[log] CloneObasan 1 " + ((ObasanData.ObasanID)6 - 3), output);
+		Assert.Contains("label=\"" + CatchBonus.Find(1).point + "\"", output);
+		Assert.Contains("[scene] Complete", output);
+
+		HostRun.UseSave(save);
+		CatchData obasan = DataManager.Instance.catchDataList[ObasanData.Index((ObasanData.ObasanID)6 - 3)];
+		Assert.True(obasan.count == 1 && obasan.isUnlocked);
+		Assert.Equal(1, DataManager.Instance.catchDataList[5].count);
+	}
 }

@@ -22,7 +22,7 @@ public class AppConst
 	/// </summary>
 	public const float GameAspectRatio = GameWidth / GameHeight;
 	
-	public const int SaveDataVersion = 1;
+	public const int SaveDataVersion = 2;
 	public const int DayStartHour = 5;
 	
 	//Scene

@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// 捕獲数と図鑑フラグ。DataManager.catchDataList holds one per ojisan (index ojisanID - 1)
-/// followed by one per obasan (index AppConst.MaxOjisanID + ObasanData.Index).
+/// followed by one per obasan (index ObasanData.Index).
 /// </summary>
 public class CatchData {
 

@@ -38,7 +38,7 @@ public class DataManager {
 	public RoomData.RoomID selectedRoomID;
 
 	public List<RoomData> roomDataList;		// RoomID - 1
-	public List<CatchData> catchDataList;	// ojisanID - 1、続いておばさん
+	public List<CatchData> catchDataList;	// ojisanID - 1、続いておばさん（ObasanData.Index）
 
 	#endregion
 
@@ -62,7 +62,7 @@ public class DataManager {
 		roomDataList = new List<RoomData>();
 		for( int i = 1; i <= AppConst.MaxRoom; i++ ) roomDataList.Add( new RoomData( (RoomData.RoomID)i ) );
 		catchDataList = new List<CatchData>();
-		for( int i = 0; i < AppConst.MaxOjisanID + AppConst.MaxObasan; i++ ) catchDataList.Add( new CatchData() );
+		for( int i = 0; i < AppConst.MaxOjisanID * 2; i++ ) catchDataList.Add( new CatchData() );
 	} // end Clear
 
 	/// <summary>
@@ -124,8 +124,7 @@ public class DataManager {
 	/// count is the catch count before this catch, so 0 unlocks the obasan's book entry.
 	/// </summary>
 	public void UpdateBookUnlockFlagByObasan( ObasanData.ObasanID obasanID, bool isRare, int count ) {
-		int index = ObasanData.Index( obasanID );
-		if( count == 0 && index >= 0 ) catchDataList[AppConst.MaxOjisanID + index].Unlock();
+		if( count == 0 ) catchDataList[ObasanData.Index( obasanID )].Unlock();
 	} // end UpdateBookUnlockFlagByObasan
 
 	public CatchBonus GetCatchBonusData( ObasanData.ObasanID obasanID, int count ) {
