@@ -190,7 +190,6 @@ namespace UnityEngine
 			return t;
 		}
 		public Transform FindChild(string path) { return Find(path); }
-		public void SetParent(Transform p) { parent = p; }
 	}
 
 	public class Behaviour : Component

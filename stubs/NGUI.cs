@@ -174,7 +174,6 @@ public abstract class UITweener : MonoBehaviour
 	float _factor, _started = -1f;
 	bool _forward = true;
 
-	public float tweenFactor { get { return _factor; } set { _factor = Mathf.Clamp01(value); Sample(_factor, false); } }
 
 	void OnEnable() { _started = -1f; }
 

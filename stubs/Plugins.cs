@@ -9,12 +9,10 @@ using UnityEngine;
 public class MovieClipBehaviour : MonoBehaviour
 {
 	public string swf;
-	public string currentLabel;
 	/// <summary>The movie's parent is its transform's parent.</summary>
 	public Transform parent { get { return transform.parent; } }
 	public void GotoAndPlay(string label)
 	{
-		currentLabel = label;
 		Engine.Output("[movie] " + name + " " + label);
 	}
 }

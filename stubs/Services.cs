@@ -67,14 +67,11 @@ namespace UnityEngine
 			}
 		}
 		public static void SetInt(string key, int value) { Values[key] = JsonSerializer.SerializeToElement(value); Save(); }
-		public static int GetInt(string key, int defaultValue = 0) { JsonElement v; return Values.TryGetValue(key, out v) ? v.GetInt32() : defaultValue; }
 		public static void Save()
 		{
 			Directory.CreateDirectory(Application.persistentDataPath);
 			File.WriteAllText(FilePath, JsonSerializer.Serialize(Values));
 		}
-		/// <summary>Forgets what is in memory, so the next read comes from the file (a new start).</summary>
-		public static void Reload() { _values = null; }
 	}
 
 	/// <summary>Finds files under the game's Resources/ folder, beside the program.</summary>
@@ -225,7 +222,7 @@ namespace UnityEngine
 	/// A real HTTP request (a POST when data is given), done when the answer is in. The host's frames
 	/// are not real time, so the answer is awaited before the next frame (the same in every run).
 	/// </summary>
-	public class WWW : IDisposable
+	public class WWW
 	{
 		static readonly HttpClient Client = new HttpClient();
 		System.Threading.Tasks.Task _task;
@@ -247,7 +244,6 @@ namespace UnityEngine
 			});
 			_task.Wait();
 		}
-		public void Dispose() { }
 	}
 
 	/// <summary>The iAd banner: no ad network here, it only records and prints whether it shows.</summary>

@@ -30,6 +30,8 @@ public class FoodTests
 		Assert.Contains("label=\"購入状況を確認したけど、失敗したようね", shown[4]);
 		string[] paid = shown[4].Split("PurchaseCallback");
 		Assert.DoesNotContain("use_can_p_fusuma", paid[0]);
+		Assert.DoesNotContain("buy_premium_fusuma", paid[0]);
+		Assert.Contains("GoogleAnalytics.TrackPageView /fusuma/can_buy/buy_premium_fusuma", paid[1]);
 		Assert.Contains("GoogleAnalytics.TrackPageView /fusuma/can_use/use_can_p_fusuma", paid[1]);
 		Assert.Contains("label=\"ありがとう！", shown[5]);
 		Assert.Contains("sprite=food_takoyaki", shown[6]);

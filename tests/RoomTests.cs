@@ -40,6 +40,7 @@ public class RoomTests
 		Assert.Contains("[sound] play GetPoint", output);
 		Assert.Contains("GoogleAnalytics.TrackPageView /ojisan/get/get_ojisan", output);
 		Assert.Contains(Header(1, 1), output);
+		Assert.Contains("BtnBook (180.0, 0.0, 0.0) sprite=btn_book\n    ImageNew ", output);
 		Assert.Contains("[sound] play FusumaClose", output);
 		Assert.Contains("    FusumaRight sprite=fusuma_right01", output);
 
@@ -115,9 +116,10 @@ public class RoomTests
 		string save = Save(new[] { 6 }, new[] { 1, 2, 3, 4, 5 });
 		string tap = "tapobj Room/OjisanRoot/Obasan", noon = new DateTimeOffset(DateTime.Today.AddHours(12)).ToUnixTimeSeconds().ToString();
 		string output = HostRun.Run(save, EnterRoom, "wait 1", "send Room GenerateObasan " + noon, "wait 1", tap, tap, tap, "wait 3",
-			"show CommonPermanent/Header/LabelHappyPoint", TapOjisan1, "wait 5").Replace("\r", "");
+			"show CommonPermanent/Header", TapOjisan1, "wait 5").Replace("\r", "");
 		Assert.Contains("[log] CloneObasan 1 " + ((ObasanData.ObasanID)6 - 3), output);
 		Assert.Contains("label=\"" + CatchBonus.Find(1).point + "\"", output);
+		Assert.DoesNotContain("ImageNew", output.Split(TapOjisan1)[0]);	// her entry is not in the book
 		Assert.Contains("[scene] Complete", output);
 
 		HostRun.UseSave(save);

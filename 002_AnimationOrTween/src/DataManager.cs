@@ -125,6 +125,7 @@ public class DataManager {
 	/// </summary>
 	public void UpdateBookUnlockFlagByObasan( ObasanData.ObasanID obasanID, bool isRare, int count ) {
 		if( count == 0 ) catchDataList[ObasanData.Index( obasanID )].Unlock();
+		InstallationHeader.RedisplayImageNew();
 	} // end UpdateBookUnlockFlagByObasan
 
 	public CatchBonus GetCatchBonusData( ObasanData.ObasanID obasanID, int count ) {

@@ -5,11 +5,8 @@ using UnityEngine;
 /// </summary>
 public class NGUIChildDisable : MonoBehaviour
 {
-	public bool isDisable;
-
 	public void SetDisable(bool isDisable)
 	{
-		this.isDisable = isDisable;
 		foreach (Collider col in GetComponentsInChildren<Collider>(true))
 			col.enabled = !isDisable;
 	}

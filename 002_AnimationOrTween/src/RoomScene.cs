@@ -576,6 +576,7 @@ public class RoomScene : MonoBehaviour
 		LuvPowerManager.points = Mathf.Min(LuvPowerManager.points + 1, AppConst.MaxCatchPoint);
 		DataManager.Instance.SaveData();
 		GUIHeaderManager.RedisplayPoint();
+		InstallationHeader.RedisplayImageNew();
 
 		AudioManager.PlaySe(AudioManager.SE.GetPoint);
 		GoogleAnalytics.TrackPageView(GAEvent.OjisanCount.Get.Ojisan);

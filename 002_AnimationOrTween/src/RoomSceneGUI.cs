@@ -359,6 +359,7 @@ public class RoomSceneGUI : MonoBehaviour
 		case DialogType.ConfirmUseFoodPay:
 			roomScene.ojisanGeneratorGUI.addNowOjisanAfterPurchase();
 			roomScene.fusumaGUI.onDisplayFood();
+			GoogleAnalytics.TrackPageView( GAEvent.Fusuma.CanBuy.PremiumFusuma );
 
 			break;
 		}
