@@ -83,4 +83,15 @@ public class TutorialTests
 		Assert.Equal(2, Regex.Matches(output, Hidden).Count);
 		Assert.Equal((int)TutorialManager.Tutorial.TutorialLastRoom1 + 1, SavedStep(save));
 	}
+
+	[Fact]
+	public void ARestartAtAFoodStepGoesOnFromTheStepThatOpensThePanel()
+	{
+		string save = SaveAt((int)TutorialManager.Tutorial.SelectFoodRoom3);
+		string output = HostRun.Run(save, "key A", "wait 2", "send FusumaList OnClickFusuma1", "wait 4", ShowLabel, "show Room/UI/BtnFood",
+			"send Room OpenPanelFood", "wait 0.5", ShowLabel, "send Room OnClickBtnFoodFreeM", "send CommonPermanent/Dialog OnClickBtnDialogYes", "wait 0.1").Replace("\r", "");
+		Assert.Contains(Label(6) + "\n> show Room/UI/BtnFood\nBtnFood (220.0, -380.0, 0.0) sprite=btn_food_off\n", output);
+		Assert.Contains(Label(8), output);
+		Assert.Equal((int)TutorialManager.Tutorial.SelectFoodRoom5, SavedStep(save));
+	}
 }

@@ -45,6 +45,7 @@ public class BookSceneGUI : MonoBehaviour {
 		imageDetailOjisan.spriteName = BookScene.GetSpriteName( ojisanID );
 		labelDetailName.text = RoomData.GetOjisanName( ojisanID );
 		detail.gameObject.SetActive( true );
+		TutorialManager.DisableAllOjisanDetail();
 		AudioManager.PlaySe( AudioManager.SE.OjisanDetail );
 		GoogleAnalytics.TrackPageView( GAEvent.Button.Book.Ojisan.BookOjisan );
 		TutorialManager.NextStepTutorialByEvent( TutorialManager.Event.OjisanDetail );

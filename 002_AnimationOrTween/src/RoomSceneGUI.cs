@@ -87,13 +87,12 @@ public class RoomSceneGUI : MonoBehaviour
 		Tools.Activate( panelFood.gameObject, false );
 		if(isAnimation){
 			TutorialManager.SetEnableUIPanelFood();
-			TutorialManager.NextStepTutorialByEvent( TutorialManager.Event.OpenFusuma );
 			// With animation the panel fades from alpha 0 to 1. Without it, the panel simply
-			// appears.
+			// appears. The tutorial hears of it once it has opened.
 			Tweener.ActivateTween( panelFood.gameObject , true , this, false, ( activeTween ) => {
 				UITweener tween = activeTween as AlphaTween;
 				Tweener.SetTweenFromTo( tween, 0, 1f, false, null );
-			});
+			}, () => TutorialManager.NextStepTutorialByEvent( TutorialManager.Event.OpenFusuma ) );
 		}
 	}
 

@@ -143,6 +143,10 @@ public class TutorialManager : MonoBehaviour {
 		do {
 			yield return null;
 		} while( AppScene.CurrentScene.ToString() != Application.loadedLevelName );
+		// 読み込み直すとごはん欄もダイアログも閉じているので、ごはん欄を開くステップに戻す
+		if( DataManager.Instance.tutorialStep > (int)Tutorial.SelectFoodRoom1 && DataManager.Instance.tutorialStep <= (int)Tutorial.SelectFoodRoom4 ) {
+			DataManager.Instance.tutorialStep = (int)Tutorial.SelectFoodRoom1;
+		}
 		ShowTutorial();
 	}
 
@@ -402,7 +406,11 @@ public class TutorialManager : MonoBehaviour {
 		}
 	}
 
-	public static void SetEnableUICommonDialog( string objName ) { }
+	// 開いている共通ダイアログのobjNameを押せるようにする
+	public static void SetEnableUICommonDialog( string objName ) {
+		GameObject obj = GameObject.Find( "CommonPermanent/Dialog/DialogWindow/" + objName );
+		if( obj != null ) { SetEnableUI( obj ); }
+	} // end SetEnableUICommonDialog
 
 	public static void SetEnableAllUICommonDialog() { }
 	
@@ -414,7 +422,12 @@ public class TutorialManager : MonoBehaviour {
 
 	public static void EnableAllOjisan( RoomScene roomScene ) { }
 
-	public static void DisableAllOjisanDetail() { }
+	// チュートリアル中の詳細は閉じるボタンだけ押せる
+	public static void DisableAllOjisanDetail() {
+		if( !_instance._tTutorial.gameObject.activeSelf ) { return; }
+		DisableAllUI();
+		SetEnableUI( GameObject.Find( "Book/Detail/BtnClose" ) );
+	} // end DisableAllOjisanDetail
 
 	public static void EnableRoomFusuma( RoomScene roomScene ) {
 		roomScene.ChangeFusumaEnabled( true );
@@ -454,6 +467,7 @@ public class TutorialManager : MonoBehaviour {
 		SetText();
 		SetEnableMessage( true );
 		DisableAllUI();
+		SetEnableUICommonDialog( "BtnDialogOK" );
 		_buttonMessage.collider.enabled = isMessage;
 		_buttonTutorial.collider.enabled = isMessage;
 		SetAnchorBottom();
