@@ -174,7 +174,6 @@ public abstract class UITweener : MonoBehaviour
 	float _factor, _started = -1f;
 	bool _forward = true;
 
-
 	void OnEnable() { _started = -1f; }
 
 	void Update()

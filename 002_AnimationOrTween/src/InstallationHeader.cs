@@ -70,8 +70,8 @@ public class InstallationHeader : MonoBehaviour {
 	// 図鑑に未確認のおじさんがいればNEWを出す
 	public static void RedisplayImageNew() {
 		bool isNew = false;
-		for( int i = 0; i < AppConst.MaxOjisanID; i++ )
-			isNew |= DataManager.Instance.catchDataList[i].isUnlocked && DataManager.Instance.catchDataList[i].isNew;
+		foreach( CatchData catchData in DataManager.Instance.catchDataList.GetRange( 0, AppConst.MaxOjisanID ) )
+			isNew |= catchData.isUnlocked && catchData.isNew;
 		SetDisplayImageNew( isNew );
 	}
 
