@@ -37,7 +37,7 @@ public class AdBannerObserver : MonoBehaviour
 	{
 		// A second instance leaves the first in place as sInstance and is not marked persistent,
 		// so it is unloaded with its scene.
-		if(sInstance != this)
+		if(sInstance == null)
 		{
 			sInstance = this;
 			// Marks this object to survive scene loads so the banner is not rebuilt per scene.
