@@ -33,7 +33,7 @@ public class StartTests
 	public void BgmTrackLoopsWhenEnabledAndSoundsFollowTheSettings()
 	{
 		string on = HostRun.Run(HostRun.NewSave(), "key A", "wait 1");
-		Match track = Regex.Match(on, @"\[sound\] play BGM12(\d\d) \(loop\)");
+		Match track = Regex.Match(on, @"\[sound\] play BGM(\d\d) \(loop\)");
 		Assert.True(track.Success);
 		Assert.InRange(int.Parse(track.Groups[1].Value), 4, 11);
 

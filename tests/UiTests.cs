@@ -97,7 +97,7 @@ public class UiTests
 		string save = HostRun.NewSave();
 		string output = HostRun.Run(save, "send " + Header + " OnClickBtnHelp", "wait 1", "send Help OnClickBtnSettings", "wait 1",
 			"send Settings OnClickBtnConfigBGM", "send Settings OnClickBtnConfigSE", "show Settings", "send Settings OnClickBtnClose", "wait 1");
-		Assert.Matches(@"\[sound\] stop BGM12\d\d", output);
+		Assert.Matches(@"\[sound\] stop BGM\d\d", output);
 		Assert.Contains("BtnConfigSE (100.0, 50.0, 0.0) sprite=btn_config_off", output);
 		Assert.Contains("BtnConfigBGM (100.0, -50.0, 0.0) sprite=btn_config_off", output);
 		Assert.Equal(2, Regex.Matches(output, @"\[scene\] Help").Count);

@@ -77,7 +77,7 @@ public class AudioManager : MonoBehaviour
 		//おしゃべりおじさん
 		vc232,
 	}
-    const string BGMResourcePath = "Audio/BGM/BGM12";
+    const string BGMResourcePath = "Audio/BGM/BGM";
 
     [SerializeField]
     AudioClip[] _clips;
@@ -91,9 +91,14 @@ public class AudioManager : MonoBehaviour
     // Use this for initialization
     void Awake()
     {
-        // Each new instance replaces _instance and persists.
-        _instance = this;
-        DontDestroyOnLoad(gameObject);
+        // The first instance persists. A copy from a reloaded scene destroys its GameObject.
+        if (_instance == null)
+        {
+            _instance = this;
+            DontDestroyOnLoad(gameObject);
+        }
+        else
+            Destroy(gameObject);
     }
 
     void Start()
@@ -174,13 +179,14 @@ public class AudioManager : MonoBehaviour
     {
         if (!_instance._seEnabled)
             return;
-	    // The loop flag stays set on this source, so later plays of the same effect loop as well.
+	    // The loop flag stays set on this source until StopSe.
 	    _instance._seSource[(int)se].loop = true;
         _instance._seSource[(int)se].Play();
     }
     public static void StopSe(SE se)
     {
         _instance._seSource[(int)se].Stop();
+        _instance._seSource[(int)se].loop = false;
     }
     public static void SetBgmEnabled(bool enable, bool withSave = true)
     {

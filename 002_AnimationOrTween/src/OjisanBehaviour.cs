@@ -551,7 +551,7 @@ public partial class OjisanBehaviour : MonoBehaviour
 	//おじさんと餌がちょっと離れたら餌押下状態を外す
 	public void AwayFromFoodByDistance()
 	{
-		if (UnityEngine.Random.Range(0, 1) == 0)
+		if (UnityEngine.Random.Range(0, 2) == 0)
 		{ 
 			AwayFromFood();
 			ojisanAction = OjisanAction.Wait;

@@ -104,9 +104,7 @@ public class RoomSceneGUI : MonoBehaviour
 			Tweener.ActivateTween( panelFood.gameObject , false , this, false, ( activeTween ) => {
 				UITweener tween = activeTween as AlphaTween;
 				Tweener.SetTweenFromTo( tween, 1f, 0, false, null );
-
-				panelFood.gameObject.SetActive( false );
-			});
+			}, () => panelFood.gameObject.SetActive( false ) );
 
 		}else{
 

@@ -32,5 +32,7 @@ public class UIOrthoCamera : MonoBehaviour
 		pos.x = Mathf.Lerp(-size.y * aspect, size.y * aspect, 0.5f);
 		pos.y = Mathf.Lerp(-size.y, size.y, 0.5f);
 		mTrans.localPosition = pos;
+		// Half the viewport's pixel height in the camera's world scale keeps the whole screen in view.
+		mCam.orthographicSize = rect.height * size.y * 0.5f * mTrans.lossyScale.y;
 	}
 }

@@ -73,10 +73,11 @@ public class UITiledSprite : UISlicedSprite
 				v0v3 = Vector2.Lerp(_outer.min, _outer.max, new Vector2(fx0, fy0));
 				v1v2 = Vector2.Lerp(_outer.min, _outer.max, new Vector2(fx1, fy1));
 
-				u0 = x0;
-				v0 = y0;
-				u1 = x1;
-				v1 = y1;
+				// Each quad shows the whole inner rect, so the texture repeats once per quad.
+				u0 = 0f;
+				v0 = 0f;
+				u1 = 1f;
+				v1 = 1f;
 
 				uv0uv3 = Vector2.Lerp(_inner.min, _inner.max, new Vector2(u0, v0));
 				uv1uv2 = Vector2.Lerp(_inner.min, _inner.max, new Vector2(u1, v1));

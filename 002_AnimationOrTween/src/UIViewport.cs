@@ -42,8 +42,9 @@ public class UIViewport : MonoBehaviour
 	void Start ()
 	{
 		mCam = camera;
-		// With no source camera assigned, the main camera at start is used, if there is one.
-		if (sourceCamera == null) sourceCamera = Camera.main;
+		// With no source camera and no pair of anchors assigned, the main camera at start is used, if
+		// there is one and it is not this camera.
+		if (sourceCamera == null && (topLeft == null || bottomRight == null) && Camera.main != mCam) sourceCamera = Camera.main;
 	}
 
 	/// <summary>
