@@ -1,4 +1,4 @@
-// The room's food panel and the store purchase (J6, J17); the purchase test panel (DebugPurchase) is on the title.
+// The room's food panel and the store purchase; the purchase test panel (DebugPurchase) is on the title.
 using UnityEngine;
 
 public static partial class Scenes

@@ -1,4 +1,4 @@
-// The room (J5). Figures, items and the hidden templates are in world units (OjisanRoot at z 0.1,
+// The room. Figures, items and the hidden templates are in world units (OjisanRoot at z 0.1,
 // within the touch ray's laycastDistance); the NGUI UI is in pixels under UI (z 1, out of its reach).
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// J7 book: entries, page turns within range and the one-time share bonus, through the host's Book scene.
+// Book: entries, page turns within range and the one-time share bonus, through the host's Book scene.
 using System;
 using System.Linq;
 using System.Text.RegularExpressions;

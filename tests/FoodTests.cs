@@ -1,4 +1,4 @@
-// J6 room food: the food panel, the shared dialog, the food served and running out, the paid food.
+// Room food: the food panel, the shared dialog, the food served and running out, the paid food.
 using Xunit;
 
 public class FoodTests

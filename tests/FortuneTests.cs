@@ -1,4 +1,4 @@
-// J11 fortune, J12 complete: through the host's Omikuji and Complete scenes; the game-day rule.
+// Fortune and complete: through the host's Omikuji and Complete scenes; the game-day rule.
 using System;
 using System.Linq;
 using System.Text.RegularExpressions;

@@ -1,4 +1,4 @@
-// J18 plugins: analytics paths tracked where they happen, the ad banner shown outside the room.
+// Plugins: analytics paths tracked where they happen, the ad banner shown outside the room.
 using System.Text.RegularExpressions;
 using Xunit;
 

@@ -1,4 +1,4 @@
-// J17 store purchase: the store stand-in never pays; only a receipt handed to the store callback,
+// Store purchase: the store stand-in never pays; only a receipt handed to the store callback,
 // checked by the stand-in verification server, completes a purchase.
 using System;
 using System.Text;

@@ -1,4 +1,4 @@
-// J4 room list: pages, unlocking and entering a room, through the host's FusumaList scene.
+// Room list: pages, unlocking and entering a room, through the host's FusumaList scene.
 using System.Text.RegularExpressions;
 using Xunit;
 

@@ -1,4 +1,4 @@
-// J5 room play: through the host's Room scene, entered by the room list's first door.
+// Room play: through the host's Room scene, entered by the room list's first door.
 using System;
 using System.Linq;
 using System.Text.RegularExpressions;

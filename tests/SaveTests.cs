@@ -1,4 +1,4 @@
-// J16 save data: written by one run of the host, read back by the next; the format's rules.
+// Save data: written by one run of the host, read back by the next; the format's rules.
 using System.IO;
 using Xunit;
 

@@ -1,4 +1,4 @@
-// J1 start, J2 title, J15 sound: through the host's Title scene.
+// Start, title and sound: through the host's Title scene.
 using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;

@@ -1,4 +1,4 @@
-// J13 tutorial: a new game guided from the title through the room list into the room; the steps'
+// Tutorial: a new game guided from the title through the room list into the room; the steps'
 // scenes and the end, through the host.
 using System;
 using System.IO;

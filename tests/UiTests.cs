@@ -1,4 +1,4 @@
-// J3 header, J14 dialog, J8 help, J9 how to play, J10 settings: through the host's scenes.
+// Header, dialog, help, how to play and settings: through the host's scenes.
 using System.Text;
 using System.Text.RegularExpressions;
 using UnityEngine;
