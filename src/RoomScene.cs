@@ -554,10 +554,10 @@ public class RoomScene : MonoBehaviour
 		fusumaGUI.onDisplayFood();
 	}
 
-	public void CaughtNotice(int ojisanID)
+	public void CaughtNotice(int roomOjisanID)
 	{
-		caughtOjisanID = ojisanID;
-		caughtOjisanBehaviour = ojisanDatas[ojisanID];
+		caughtOjisanID = roomOjisanID;
+		caughtOjisanBehaviour = ojisanDatas[roomOjisanID];
 		caughtOjisanBehaviour.isCaught = true;
 		caughtOjisanBehaviour.ChangeEffectByCase(caughtOjisanBehaviour.effectsCaught);
 
@@ -593,11 +593,11 @@ public class RoomScene : MonoBehaviour
 			if (!ojisanBehaviour.isCaught)
 				ojisanBehaviour.CaughtOtherNotice();
 	}
-	public void AttackNotice(int ojisanID)
+	public void AttackNotice(int roomOjisanID)
 	{
 		// 叩かれると驚いて動き直す
-		ojisanDatas[ojisanID].ChangeEffect(OjisanBehaviour.OjisanEffect.Shock);
-		ojisanDatas[ojisanID].ChangeAction(OjisanBehaviour.OjisanAction.Damage);
+		ojisanDatas[roomOjisanID].ChangeEffect(OjisanBehaviour.OjisanEffect.Shock);
+		ojisanDatas[roomOjisanID].ChangeAction(OjisanBehaviour.OjisanAction.Damage);
 		TutorialManager.NextStepTutorialByEvent(TutorialManager.Event.OjisanDetail);
 	}
 
@@ -714,7 +714,7 @@ public class RoomScene : MonoBehaviour
 	}
 
 	/// <summary>
-	/// targetOpenisanID -1 spawns a chosen figure. With isBorn false, it is placed without the
+	/// targetOjisanID -1 spawns a randomly chosen figure. With isBorn false, it is placed without the
 	/// birth effect.
 	/// </summary>
 	public void GenerateOjisan(bool isBorn = true, int targetOjisanID = -1)

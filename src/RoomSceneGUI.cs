@@ -140,7 +140,7 @@ public class RoomSceneGUI : MonoBehaviour
 	/// コマンド以外を選択不可にする
 	/// </summary>
 	/// <param name="isEnable">trueのとき選択可能</param>
-	public void SetDisalbeAll( bool isEnable ) {
+	public void SetDisableAll( bool isEnable ) {
 		// 有効化
 		NGUITools.SetActiveChildren( disableAll.parent.gameObject, isEnable );
 	} // end SetDisableAll
