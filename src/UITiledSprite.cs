@@ -70,8 +70,8 @@ public class UITiledSprite : UISlicedSprite
 				float fy0 = (float)y / div.y;
 				float fy1 = (y + 1f) / div.y;
 
-				v0v3 = Vector2.Lerp(_outer.min, _outer.max, new Vector2(fx0, fy0));
-				v1v2 = Vector2.Lerp(_outer.min, _outer.max, new Vector2(fx1, fy1));
+				v0v3 = Vector2.Lerp(mOuter.min, mOuter.max, new Vector2(fx0, fy0));
+				v1v2 = Vector2.Lerp(mOuter.min, mOuter.max, new Vector2(fx1, fy1));
 
 				// Each quad shows the whole inner rect, so the texture repeats once per quad.
 				u0 = 0f;
@@ -79,8 +79,8 @@ public class UITiledSprite : UISlicedSprite
 				u1 = 1f;
 				v1 = 1f;
 
-				uv0uv3 = Vector2.Lerp(_inner.min, _inner.max, new Vector2(u0, v0));
-				uv1uv2 = Vector2.Lerp(_inner.min, _inner.max, new Vector2(u1, v1));
+				uv0uv3 = Vector2.Lerp(mInner.min, mInner.max, new Vector2(u0, v0));
+				uv1uv2 = Vector2.Lerp(mInner.min, mInner.max, new Vector2(u1, v1));
 
 				verts.Add(new Vector3(v0v3.x, v0v3.y));
 				verts.Add(new Vector3(v0v3.x, v1v2.y));

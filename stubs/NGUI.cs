@@ -56,7 +56,7 @@ public class UISprite : UIWidget
 
 public class UISlicedSprite : UISprite
 {
-	protected Rect mInnerUV, _outer, _inner;
+	protected Rect mInnerUV, mOuter, mInner;
 }
 
 public class UILabel : UIWidget
@@ -161,7 +161,7 @@ public class SpringPanel : MonoBehaviour
 
 /// <summary>
 /// Moves its value from the start over duration seconds (after delay) while enabled, then calls
-/// onFinished and eventReceiver.callWhenFinished, and disables itself.
+/// onFinished and disables itself.
 /// </summary>
 public abstract class UITweener : MonoBehaviour
 {
