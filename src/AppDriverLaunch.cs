@@ -4,9 +4,6 @@ using AnimationOrTween;
 
 public class AppDriverLaunch : MonoBehaviour {
 
-	/// <summary>
-	/// WaitStart uses a literal 3 rather than this constant, so change both together.
-	/// </summary>
 	public const float TimeWaitStart = 3f; // スタートボタンへの疾走 n 秒待てば起動
 
 	private static AppDriverLaunch _instance;
@@ -53,7 +50,7 @@ public class AppDriverLaunch : MonoBehaviour {
 	public static void Stop(){ return; }
 
 	IEnumerator WaitStart() {
-		yield return new WaitForSeconds( 3 );
+		yield return new WaitForSeconds( TimeWaitStart );
 	}
 
 	#endregion 制御メソッド(AppDriverLaunch)
