@@ -1,5 +1,5 @@
 // The host: does the engine's part for the game's scripts. It loads the first scene, runs frames of
-// 1/30 s and takes the commands of JOBS.md, one a line, from standard input or a script file.
+// 1/30 s and takes the commands listed in README.md, one a line, from standard input or a script file.
 using System;
 using System.Globalization;
 using System.IO;
