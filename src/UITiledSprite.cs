@@ -33,7 +33,7 @@ public class UITiledSprite : UISlicedSprite
 	}
 
 	/// <summary>
-	/// Tiled texture. Repeats the texture multiple times over the an area, rather than just stretching it out.
+	/// Tiled texture. Repeats the texture multiple times over an area, rather than just stretching it out.
 	/// </summary>
 
 	public override void OnFill (BetterList<Vector3> verts, BetterList<Vector2> uvs, BetterList<Color32> cols)
@@ -48,11 +48,11 @@ public class UITiledSprite : UISlicedSprite
 		div.x = Mathf.Max(2f, width);
 		div.y = Mathf.Max(2f, height);
 
-		float x0 = (float)mInnerUV.width / tex.width / div.x;
-		float y0 = (float)mInnerUV.height / tex.height / div.y;
+		float x0 = mInnerUV.width / tex.width / div.x;
+		float y0 = mInnerUV.height / tex.height / div.y;
 
-		float x1 = (float)mInnerUV.x / tex.width;
-		float y1 = (float)mInnerUV.y / tex.height;
+		float x1 = mInnerUV.x / tex.width;
+		float y1 = mInnerUV.y / tex.height;
 
 		float x2 = x1 + x0;
 		float y2 = y1 + y0;
